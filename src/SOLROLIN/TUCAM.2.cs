@@ -5,6 +5,8 @@ using System.Windows.Forms;
 using System.Threading;
 using System.Drawing.Drawing2D;
 
+using TUCAMAPI;
+
 namespace SOLROLIN
 {
     public partial class TUCam : System.Windows.Forms.Form
@@ -28,7 +30,7 @@ namespace SOLROLIN
                 }
 
                 bool bTempFlip;
-                if (TUCAMRET.TUCAMRET_SUCCESS == SolroLin.TUCAM_Capa_GetValue(openCam.hIdxTUCam, (int)TUCAM_IDCAPA.TUIDC_FLIP_HOR, ref nValue))
+                if (TUCAMRET.TUCAMRET_SUCCESS == SolroLin.TUCAM_Capa_GetValue(openCam.hIdxTUCam, (int)TUCAM_IDCAPA.TUIDC_HFLIP, ref nValue))
                 {
                     bTempFlip = false;
                     if (0 == nValue)
@@ -43,7 +45,7 @@ namespace SOLROLIN
                 }
 
                 bool bTempVFlip;
-                if (TUCAMRET.TUCAMRET_SUCCESS == SolroLin.TUCAM_Capa_GetValue(openCam.hIdxTUCam, (int)TUCAM_IDCAPA.TUIDC_FLIP_VER, ref nValue))
+                if (TUCAMRET.TUCAMRET_SUCCESS == SolroLin.TUCAM_Capa_GetValue(openCam.hIdxTUCam, (int)TUCAM_IDCAPA.TUIDC_VFLIP, ref nValue))
                 {
                     bTempVFlip = false;
                     if (0 == nValue)
@@ -57,7 +59,7 @@ namespace SOLROLIN
                     VFlipcheck.Checked = bTempVFlip;
                 }
 
-                if(TUCAMRET.TUCAMRET_SUCCESS == SolroLin.TUCAM_Capa_GetValue(openCam.hIdxTUCam, (int)TUCAM_IDCAPA.TUIDC_ENABLE_TERMALCOOLING, ref nValue))
+                if(TUCAMRET.TUCAMRET_SUCCESS == SolroLin.TUCAM_Capa_GetValue(openCam.hIdxTUCam, (int)TUCAM_IDCAPA.TUIDC_FAN_GEAR, ref nValue))
                 {
                     Curtempcombox.Enabled = true;
                     // This uses the same detach pattern as the resolution box, so showing the
@@ -81,14 +83,14 @@ namespace SOLROLIN
                     UpdateExposureTime((ulong)(value * 1000.0f));
                 }
 
-                if (TUCAMRET.TUCAMRET_SUCCESS == SolroLin.TUCAM_Prop_GetValue(openCam.hIdxTUCam, (int)TUCAM_IDPROP.TUIDP_LEVELS, ref value, 0))
+                if (TUCAMRET.TUCAMRET_SUCCESS == SolroLin.TUCAM_Prop_GetValue(openCam.hIdxTUCam, (int)TUCAM_IDPROP.TUIDP_LFTLEVELS, ref value, 0))
                 {
                     nValue = (int)value;
                     LevelLtextBox.Text = nValue.ToString();
                     LevelLtrackBar.Value = nValue;
                 }
 
-                if (TUCAMRET.TUCAMRET_SUCCESS == SolroLin.TUCAM_Prop_GetValue(openCam.hIdxTUCam, (int)TUCAM_IDPROP.TUIDP_CONTRAST, ref value, 0))
+                if (TUCAMRET.TUCAMRET_SUCCESS == SolroLin.TUCAM_Prop_GetValue(openCam.hIdxTUCam, (int)TUCAM_IDPROP.TUIDP_RGTLEVELS, ref value, 0))
                 {
                     nValue = (int)value;
                     LevelRtextBox.Text = nValue.ToString();
@@ -109,9 +111,9 @@ namespace SOLROLIN
                     }
                     else
                     {
-                        if (TUCAMRET.TUCAMRET_SUCCESS == SolroLin.TUCAM_Capa_GetValue(openCam.hIdxTUCam, (int)TUCAM_IDCAPA.TUIDC_CMS, ref nValue))
+                        if (TUCAMRET.TUCAMRET_SUCCESS == SolroLin.TUCAM_Capa_GetValue(openCam.hIdxTUCam, (int)TUCAM_IDCAPA.TUIDC_VIDEOIMGMODE, ref nValue))
                         {
-                            // When the CMS capability reads 1, the gain index is forced to 3 so
+                            // When the image mode reads 1, the CMS mode, the gain index is forced to 3 so
                             // that the CMS radio is checked whatever gain value was read.
                             m_nGain = (1 == nValue) ? 3 : m_nGain;
                             CMSradio.Show();
@@ -170,11 +172,11 @@ namespace SOLROLIN
                     m_nTriExp = trgrValue.nExpMode;
                     m_nTriEdge = trgrValue.nEdgeMode;
                     m_uiTriFrame = (uint)trgrValue.nFrames;
-                    // The text box shows the delay divided by 1000, while the track bar takes the
-                    // raw SDK value. The two controls therefore use different units.
+                    // The text box and the track bar both show the delay divided by 1000, the
+                    // unit that Applybutton multiplies back.
                     m_uiTriDelay = (uint)(trgrValue.nDelayTm / 1000);
                     DelaystextBox.Text = m_uiTriDelay.ToString();
-                    DelaystrackBar.Value = trgrValue.nDelayTm;
+                    DelaystrackBar.Value = (int)m_uiTriDelay;
                     switch (m_nTriMode)
                     {
                         case 1:
@@ -262,23 +264,23 @@ namespace SOLROLIN
                 }
 
                 // The last argument selects the channel: 1 is red, 2 is green and 3 is blue, all
-                // read under the TUIDP_BAYER_R id. The text shows half the raw value, so 128 is
+                // read under the TUIDP_CHNLGAIN id. The text shows half the raw value, so 128 is
                 // displayed as "64.0".
-                if (TUCAMRET.TUCAMRET_SUCCESS == SolroLin.TUCAM_Prop_GetValue(openCam.hIdxTUCam, (int)TUCAM_IDPROP.TUIDP_BAYER_R, ref value, 1))
+                if (TUCAMRET.TUCAMRET_SUCCESS == SolroLin.TUCAM_Prop_GetValue(openCam.hIdxTUCam, (int)TUCAM_IDPROP.TUIDP_CHNLGAIN, ref value, 1))
                 {
                     nValue = (int)value;
                     tbvRed.Text = string.Format("{0:F1}", value / 2);
                     tbRed.Value = nValue;
                 }
 
-                if (TUCAMRET.TUCAMRET_SUCCESS == SolroLin.TUCAM_Prop_GetValue(openCam.hIdxTUCam, (int)TUCAM_IDPROP.TUIDP_BAYER_R, ref value, 2))
+                if (TUCAMRET.TUCAMRET_SUCCESS == SolroLin.TUCAM_Prop_GetValue(openCam.hIdxTUCam, (int)TUCAM_IDPROP.TUIDP_CHNLGAIN, ref value, 2))
                 {
                     nValue = (int)value;
                     tbvGreen.Text = string.Format("{0:F1}", value / 2);
                     tbGreen.Value = nValue;
                 }
 
-                if (TUCAMRET.TUCAMRET_SUCCESS == SolroLin.TUCAM_Prop_GetValue(openCam.hIdxTUCam, (int)TUCAM_IDPROP.TUIDP_BAYER_R, ref value, 3))
+                if (TUCAMRET.TUCAMRET_SUCCESS == SolroLin.TUCAM_Prop_GetValue(openCam.hIdxTUCam, (int)TUCAM_IDPROP.TUIDP_CHNLGAIN, ref value, 3))
                 {
                     nValue = (int)value;
                     tbvBlue.Text = string.Format("{0:F1}", value / 2);
@@ -299,7 +301,7 @@ namespace SOLROLIN
                     tbHue.Value = nValue;
                 }
 
-                if (TUCAMRET.TUCAMRET_SUCCESS == SolroLin.TUCAM_Prop_GetValue(openCam.hIdxTUCam, (int)TUCAM_IDPROP.TUIDP_LIGHTMODE, ref value, 0))
+                if (TUCAMRET.TUCAMRET_SUCCESS == SolroLin.TUCAM_Prop_GetValue(openCam.hIdxTUCam, (int)TUCAM_IDPROP.TUIDP_LIGHT, ref value, 0))
                 {
                     nValue = (int)value;
                     tbvLight.Text = nValue.ToString();
@@ -309,7 +311,7 @@ namespace SOLROLIN
                 // are refreshed. They are not read from the camera.
                 m_nPicNum = 1;
                 PicnumtextBox.Text = m_nPicNum.ToString();
-                m_nFmtSave = (int)FILE_FORMAT.FILE_TIF;
+                m_nFmtSave = (int)TUFRMT_SAVE.TU_FRMT_SAVE_TIF;
                 TIFCheck.Checked = true;
                 m_szPicName = "TS";
                 PicnametextBox.Text = m_szPicName;
@@ -354,9 +356,9 @@ namespace SOLROLIN
 
                     m_nTgrPort = tgrOutAttr.nTgrOutPort;
                     m_nKind = tgrOutAttr.nTgrOutMode;
-                    // This overwrites m_nTriEdge, which was set from the input trigger above, with
-                    // the output trigger edge.
-                    m_nTriEdge = tgrOutAttr.nEdgeMode;
+                    // The output edge goes to m_nEdge, which updateRadio shows; m_nTriEdge keeps
+                    // the input trigger edge read above.
+                    m_nEdge = tgrOutAttr.nEdgeMode;
                     m_nDelay = tgrOutAttr.nDelayTm;
                     m_nWidth = tgrOutAttr.nWidth;
                     comboBoxPort.SelectedIndex = tgrOutAttr.nTgrOutPort;
@@ -533,7 +535,7 @@ namespace SOLROLIN
                         if (1 == nSaveFmt)
                         {
                             nSaveFmt = nSaveFmt & ~0x1;
-                            fileSaveDraw.nSaveFmt = (int)FILE_FORMAT.FILE_RAW;
+                            fileSaveDraw.nSaveFmt = (int)TUFRMT_SAVE.TU_FRMT_SAVE_RAW;
                             m_drawframe.ucFormatGet = (int)TUFRM_FORMATS.TUFRM_FMT_RAW;
                             // The frame is copied again in the requested format before saving,
                             // because the drawn buffer holds RGB24.
@@ -648,7 +650,7 @@ namespace SOLROLIN
                     m_uiTriFrame = (uint)(trgrValue.nFrames);
                     m_uiTriDelay = (uint)trgrValue.nDelayTm / 1000;
                     DelaystextBox.Text = m_uiTriDelay.ToString();
-                    DelaystrackBar.Value = trgrValue.nDelayTm;
+                    DelaystrackBar.Value = (int)m_uiTriDelay;
                     switch (m_nTriMode)
                     {
                         case 1:
@@ -940,7 +942,7 @@ namespace SOLROLIN
             WaitForFrameThread = new Thread(WaitForFrame);
             // Live view always uses sequence mode and clears the trigger-save flag. Trigger modes
             // are applied through other paths.
-            m_nTriMode = (int)TUCAMTRIGGER_MODE.TUCCM_SEQUENCE;
+            m_nTriMode = (int)TUCAM_TRIGGER_MODE.TUCCM_TRIGGER_OFF;
             m_bTrigger = false;
             if (m_bWaitting)
             {

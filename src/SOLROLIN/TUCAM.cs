@@ -7,6 +7,8 @@ using System.Runtime.InteropServices;
 using System.Threading;
 using System.Timers;
 
+using TUCAMAPI;
+
 namespace SOLROLIN
 {
     public partial class TUCam : Form
@@ -639,7 +641,7 @@ namespace SOLROLIN
                 }
 
                 //Image mode options
-                attrCapa.idCapa = (int)TUCAM_IDCAPA.TUIDC_IMGMODESELECT;
+                attrCapa.idCapa = (int)TUCAM_IDCAPA.TUIDC_VIDEOIMGMODE;
                 // Only the highest image-mode index is kept, for later use.
                 if (SolroLin.TUCAM_Capa_GetAttr(openCam.hIdxTUCam, ref attrCapa) == TUCAMRET.TUCAMRET_SUCCESS)
                 {

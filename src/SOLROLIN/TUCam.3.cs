@@ -254,8 +254,8 @@ namespace SOLROLIN
             int nLeftLvl = LevelLtrackBar.Value;
             int nRightLvl = LevelRtrackBar.Value;
             // Keeps the dark level below the white level. With left 100 and right 90, right
-            // becomes 101; setting the right bar raises its own handler, which sends the new high
-            // offset.
+            // becomes 101; setting the right bar raises its own handler, which sends the new right
+            // level.
             if (nLeftLvl >= nRightLvl)
             {
                 nRightLvl = nLeftLvl + 1;
@@ -265,7 +265,7 @@ namespace SOLROLIN
 
             if (IntPtr.Zero != m_opCam.hIdxTUCam)
             {
-                if (TUCAMRET.TUCAMRET_SUCCESS == SolroLin.TUCAM_Prop_SetValue(m_opCam.hIdxTUCam, (int)TUCAM_IDPROP.TUIDP_DARKOFFSET, (double)(1.0f * LevelLtrackBar.Value)))
+                if (TUCAMRET.TUCAMRET_SUCCESS == SolroLin.TUCAM_Prop_SetValue(m_opCam.hIdxTUCam, (int)TUCAM_IDPROP.TUIDP_LFTLEVELS, (double)(1.0f * LevelLtrackBar.Value)))
                 {
                     LevelLtextBox.Text = LevelLtrackBar.Value.ToString();
                 }
@@ -275,7 +275,7 @@ namespace SOLROLIN
         private void LevelRtrackBar_ValueChanged(object sender, EventArgs e)
         {
             // The first change after m_bRLvlRange is cleared is ignored, so setting up the range
-            // from code does not send a high offset.
+            // from code does not send a right level.
             if (false == m_bRLvlRange)
             {
                 m_bRLvlRange = true;
@@ -296,7 +296,7 @@ namespace SOLROLIN
 
             if (IntPtr.Zero != m_opCam.hIdxTUCam)
             {
-                if (TUCAMRET.TUCAMRET_SUCCESS == SolroLin.TUCAM_Prop_SetValue(m_opCam.hIdxTUCam, (int)TUCAM_IDPROP.TUIDP_HIGHOFFSET, (int)(LevelRtrackBar.Value)))
+                if (TUCAMRET.TUCAMRET_SUCCESS == SolroLin.TUCAM_Prop_SetValue(m_opCam.hIdxTUCam, (int)TUCAM_IDPROP.TUIDP_RGTLEVELS, (int)(LevelRtrackBar.Value)))
                 {
                     LevelRtextBox.Text = LevelRtrackBar.Value.ToString();
                 }
@@ -321,19 +321,19 @@ namespace SOLROLIN
         {
             if (IntPtr.Zero != m_opCam.hIdxTUCam)
             {
-                SolroLin.TUCAM_Capa_SetValue(m_opCam.hIdxTUCam, (int)TUCAM_IDCAPA.TUIDC_WORKTEMP, Curtempcombox.SelectedIndex);
+                SolroLin.TUCAM_Capa_SetValue(m_opCam.hIdxTUCam, (int)TUCAM_IDCAPA.TUIDC_FAN_GEAR, Curtempcombox.SelectedIndex);
             }
         }
 
         /// <summary>
-        /// Each value set here raises the matching handler, so the dark offset is sent before the
-        /// high offset, followed by the flips, gain mode and cooling.
+        /// Each value set here raises the matching handler, so the left level is sent before the
+        /// right level, followed by the flips, gain mode and cooling.
         /// </summary>
         private void DefaultButton_Click(object sender, EventArgs e)
         {
             attrProp.nIdxChn = 0;
-            attrProp.idProp = (int)TUCAM_IDPROP.TUIDP_DARKOFFSET;
-            // The dark offset range comes from the camera, and the bar is reset to that range's
+            attrProp.idProp = (int)TUCAM_IDPROP.TUIDP_LFTLEVELS;
+            // The left level range comes from the camera, and the bar is reset to that range's
             // minimum.
             if (TUCAMRET.TUCAMRET_SUCCESS == SolroLin.TUCAM_Prop_GetAttr(m_opCam.hIdxTUCam, ref attrProp))
             {
@@ -341,8 +341,8 @@ namespace SOLROLIN
                 LevelLtrackBar.Value = (int)(attrProp.dbValMin);                
             }
 
-            attrProp.idProp = (int)TUCAM_IDPROP.TUIDP_HIGHOFFSET;
-            // The high offset bar is reset to the maximum of its range.
+            attrProp.idProp = (int)TUCAM_IDPROP.TUIDP_RGTLEVELS;
+            // The right level bar is reset to the maximum of its range.
             if (TUCAMRET.TUCAMRET_SUCCESS == SolroLin.TUCAM_Prop_GetAttr(m_opCam.hIdxTUCam, ref attrProp))
             {
                 LevelRtrackBar.SetRange((int)attrProp.dbValMin, (int)attrProp.dbValMax);
@@ -1123,8 +1123,8 @@ namespace SOLROLIN
 
             if (IntPtr.Zero != m_opCam.hIdxTUCam)
             {
-                // Channel 1 of the balance ratio is used for red; green uses 2 and blue 3.
-                if (TUCAMRET.TUCAMRET_SUCCESS == SolroLin.TUCAM_Prop_SetValue(m_opCam.hIdxTUCam, (int)TUCAM_IDPROP.TUIDP_BALANCERATIO, (double)(1.0f * tbRed.Value), 1))
+                // Channel 1 of the channel gain is used for red; green uses 2 and blue 3.
+                if (TUCAMRET.TUCAMRET_SUCCESS == SolroLin.TUCAM_Prop_SetValue(m_opCam.hIdxTUCam, (int)TUCAM_IDPROP.TUIDP_CHNLGAIN, (double)(1.0f * tbRed.Value), 1))
                 {
                     // The label shows half the bar position with one decimal, so a bar value of 7
                     // reads "3.5".
@@ -1143,7 +1143,7 @@ namespace SOLROLIN
 
             if (IntPtr.Zero != m_opCam.hIdxTUCam)
             {
-                if (TUCAMRET.TUCAMRET_SUCCESS == SolroLin.TUCAM_Prop_SetValue(m_opCam.hIdxTUCam, (int)TUCAM_IDPROP.TUIDP_BALANCERATIO, (double)(1.0f * tbGreen.Value), 2))
+                if (TUCAMRET.TUCAMRET_SUCCESS == SolroLin.TUCAM_Prop_SetValue(m_opCam.hIdxTUCam, (int)TUCAM_IDPROP.TUIDP_CHNLGAIN, (double)(1.0f * tbGreen.Value), 2))
                 {
                     tbvGreen.Text = string.Format("{0:F1}", (tbGreen.Value) / 2.0f);
                 }
@@ -1160,7 +1160,7 @@ namespace SOLROLIN
 
             if (IntPtr.Zero != m_opCam.hIdxTUCam)
             {
-                if (TUCAMRET.TUCAMRET_SUCCESS == SolroLin.TUCAM_Prop_SetValue(m_opCam.hIdxTUCam, (int)TUCAM_IDPROP.TUIDP_BALANCERATIO, (double)(1.0f * tbBlue.Value), 3))
+                if (TUCAMRET.TUCAMRET_SUCCESS == SolroLin.TUCAM_Prop_SetValue(m_opCam.hIdxTUCam, (int)TUCAM_IDPROP.TUIDP_CHNLGAIN, (double)(1.0f * tbBlue.Value), 3))
                 {
                     tbvBlue.Text = string.Format("{0:F1}", (tbBlue.Value) / 2.0f);
                 }
@@ -1179,7 +1179,7 @@ namespace SOLROLIN
 
             if (IntPtr.Zero != m_opCam.hIdxTUCam)
             {
-                if (TUCAMRET.TUCAMRET_SUCCESS == SolroLin.TUCAM_Prop_SetValue(m_opCam.hIdxTUCam, (int)TUCAM_IDPROP.TUIDP_GLOBALSATURATION, (double)(1.0f * tbSaturation.Value), 0))
+                if (TUCAMRET.TUCAMRET_SUCCESS == SolroLin.TUCAM_Prop_SetValue(m_opCam.hIdxTUCam, (int)TUCAM_IDPROP.TUIDP_SATURATION, (double)(1.0f * tbSaturation.Value), 0))
                 {
                     tbvSaturation.Text = tbSaturation.Value.ToString();
                 }
@@ -1197,7 +1197,7 @@ namespace SOLROLIN
 
             if (IntPtr.Zero != m_opCam.hIdxTUCam)
             {
-                if (TUCAMRET.TUCAMRET_SUCCESS == SolroLin.TUCAM_Prop_SetValue(m_opCam.hIdxTUCam, (int)TUCAM_IDPROP.TUIDP_GLOBALSHCTABLE, (double)(1.0f * tbHue.Value), 0))
+                if (TUCAMRET.TUCAMRET_SUCCESS == SolroLin.TUCAM_Prop_SetValue(m_opCam.hIdxTUCam, (int)TUCAM_IDPROP.TUIDP_HUE, (double)(1.0f * tbHue.Value), 0))
                 {
                     tbvHue.Text = tbHue.Value.ToString();
                 }
@@ -1215,7 +1215,7 @@ namespace SOLROLIN
 
             if (IntPtr.Zero != m_opCam.hIdxTUCam)
             {
-                if (TUCAMRET.TUCAMRET_SUCCESS == SolroLin.TUCAM_Prop_SetValue(m_opCam.hIdxTUCam, (int)TUCAM_IDPROP.TUIDP_GLOBALLIGHT, (double)(1.0f * tbLight.Value), 0))
+                if (TUCAMRET.TUCAMRET_SUCCESS == SolroLin.TUCAM_Prop_SetValue(m_opCam.hIdxTUCam, (int)TUCAM_IDPROP.TUIDP_LIGHT, (double)(1.0f * tbLight.Value), 0))
                 {
                     tbvLight.Text = tbLight.Value.ToString();
                 }

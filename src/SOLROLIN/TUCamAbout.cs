@@ -1,13 +1,15 @@
 using System;
 using System.Windows.Forms;
 
+using TUCAMAPI;
+
 namespace SOLROLIN
 {
 	public partial class TUCam : System.Windows.Forms.Form
 	{
 		#region AWB ATTR
         /// <summary>
-        /// Passed as the TUIDI_AUTO_WB value to turn continuous auto white balance on; CAPA_FALSE
+        /// Passed as the TUIDC_ATWBALANCE value to turn continuous auto white balance on; CAPA_FALSE
         /// turns it off.
         /// </summary>
         const int AWB_MODE_AUTO = 2;
@@ -18,7 +20,7 @@ namespace SOLROLIN
             // labels, bars and value boxes are greyed out.
             if (chkAWB.Checked)
             {
-                SolroLin.TUCAM_Capa_SetValue(m_opCam.hIdxTUCam, (int)TUCAM_IDINFO.TUIDI_AUTO_WB, AWB_MODE_AUTO);
+                SolroLin.TUCAM_Capa_SetValue(m_opCam.hIdxTUCam, (int)TUCAM_IDCAPA.TUIDC_ATWBALANCE, AWB_MODE_AUTO);
 
                 labnRed.Enabled = false;
                 labnGreen.Enabled = false;
@@ -34,11 +36,11 @@ namespace SOLROLIN
             {
                 // Auto is switched off before the gains are read, so the controls show the values
                 // the camera left in place.
-                SolroLin.TUCAM_Capa_SetValue(m_opCam.hIdxTUCam, (int)TUCAM_IDINFO.TUIDI_AUTO_WB, (int)TUCAM_CAPA.CAPA_FALSE);
+                SolroLin.TUCAM_Capa_SetValue(m_opCam.hIdxTUCam, (int)TUCAM_IDCAPA.TUIDC_ATWBALANCE, (int)TUCAM_CAPA.CAPA_FALSE);
 
                 int rt;
                 double value = 0.0;
-                if (TUCAMRET.TUCAMRET_SUCCESS == SolroLin.TUCAM_Prop_GetValue(m_opCam.hIdxTUCam, (int)TUCAM_IDPROP.TUIDP_GAIN, ref value, (int)TUCAM_OPTIONG_EXTREN.TUOPTG_WBGAIN_RED))
+                if (TUCAMRET.TUCAMRET_SUCCESS == SolroLin.TUCAM_Prop_GetValue(m_opCam.hIdxTUCam, (int)TUCAM_IDPROP.TUIDP_CHNLGAIN, ref value, (int)TUCAM_OPTIONG_EXTREN.TUOPTG_WBGAIN_RED))
                 {
                     rt = (int)value;
                     // The text shows half the raw gain and the bar takes the raw whole number,
@@ -48,14 +50,14 @@ namespace SOLROLIN
                     tbRed.Value = rt;
                 }
 
-                if (TUCAMRET.TUCAMRET_SUCCESS == SolroLin.TUCAM_Prop_GetValue(m_opCam.hIdxTUCam, (int)TUCAM_IDPROP.TUIDP_GAIN, ref value, (int)TUCAM_OPTIONG_EXTREN.TUOPTG_WBGAIN_GREEN))
+                if (TUCAMRET.TUCAMRET_SUCCESS == SolroLin.TUCAM_Prop_GetValue(m_opCam.hIdxTUCam, (int)TUCAM_IDPROP.TUIDP_CHNLGAIN, ref value, (int)TUCAM_OPTIONG_EXTREN.TUOPTG_WBGAIN_GREEN))
                 {
                     rt = (int)value;
                     tbvGreen.Text = String.Format("{0:F1}", value / 2);
                     tbGreen.Value = rt;
                 }
 
-                if (TUCAMRET.TUCAMRET_SUCCESS == SolroLin.TUCAM_Prop_GetValue(m_opCam.hIdxTUCam, (int)TUCAM_IDPROP.TUIDP_GAIN, ref value, (int)TUCAM_OPTIONG_EXTREN.TUOPTG_WBGAIN_BLUE))
+                if (TUCAMRET.TUCAMRET_SUCCESS == SolroLin.TUCAM_Prop_GetValue(m_opCam.hIdxTUCam, (int)TUCAM_IDPROP.TUIDP_CHNLGAIN, ref value, (int)TUCAM_OPTIONG_EXTREN.TUOPTG_WBGAIN_BLUE))
                 {
                     rt = (int)value;
                     tbvBlue.Text = String.Format("{0:F1}", value / 2);
@@ -83,25 +85,25 @@ namespace SOLROLIN
         {
             int awbMode = 0;
             // A failed read counts the same as still balancing, so the timer keeps running.
-            if ((TUCAMRET.TUCAMRET_SUCCESS == SolroLin.TUCAM_Capa_GetValue(m_opCam.hIdxTUCam, (int)TUCAM_IDINFO.TUIDI_AUTO_WB, ref awbMode)) &&  (awbMode == (int)TUCAM_CAPA.CAPA_FALSE))
+            if ((TUCAMRET.TUCAMRET_SUCCESS == SolroLin.TUCAM_Capa_GetValue(m_opCam.hIdxTUCam, (int)TUCAM_IDCAPA.TUIDC_ATWBALANCE, ref awbMode)) &&  (awbMode == (int)TUCAM_CAPA.CAPA_FALSE))
             {
                 int rt;
                 double value = 0.0;
-                if (TUCAMRET.TUCAMRET_SUCCESS == SolroLin.TUCAM_Prop_GetValue(m_opCam.hIdxTUCam, (int)TUCAM_IDPROP.TUIDP_GAIN, ref value, (int)TUCAM_OPTIONG_EXTREN.TUOPTG_WBGAIN_RED))
+                if (TUCAMRET.TUCAMRET_SUCCESS == SolroLin.TUCAM_Prop_GetValue(m_opCam.hIdxTUCam, (int)TUCAM_IDPROP.TUIDP_CHNLGAIN, ref value, (int)TUCAM_OPTIONG_EXTREN.TUOPTG_WBGAIN_RED))
                 {
                     rt = (int)value;
                     tbvRed.Text = String.Format("{0:F1}", value / 2);
                     tbRed.Value = rt;
                 }
 
-                if (TUCAMRET.TUCAMRET_SUCCESS == SolroLin.TUCAM_Prop_GetValue(m_opCam.hIdxTUCam, (int)TUCAM_IDPROP.TUIDP_GAIN, ref value, (int)TUCAM_OPTIONG_EXTREN.TUOPTG_WBGAIN_GREEN))
+                if (TUCAMRET.TUCAMRET_SUCCESS == SolroLin.TUCAM_Prop_GetValue(m_opCam.hIdxTUCam, (int)TUCAM_IDPROP.TUIDP_CHNLGAIN, ref value, (int)TUCAM_OPTIONG_EXTREN.TUOPTG_WBGAIN_GREEN))
                 {
                     rt = (int)value;
                     tbvGreen.Text = String.Format("{0:F1}", value / 2);
                     tbGreen.Value = rt;
                 }
 
-                if (TUCAMRET.TUCAMRET_SUCCESS == SolroLin.TUCAM_Prop_GetValue(m_opCam.hIdxTUCam, (int)TUCAM_IDPROP.TUIDP_GAIN, ref value, (int)TUCAM_OPTIONG_EXTREN.TUOPTG_WBGAIN_BLUE))
+                if (TUCAMRET.TUCAMRET_SUCCESS == SolroLin.TUCAM_Prop_GetValue(m_opCam.hIdxTUCam, (int)TUCAM_IDPROP.TUIDP_CHNLGAIN, ref value, (int)TUCAM_OPTIONG_EXTREN.TUOPTG_WBGAIN_BLUE))
                 {
                     rt = (int)value;
                     tbvBlue.Text = String.Format("{0:F1}", value / 2);
@@ -129,7 +131,7 @@ namespace SOLROLIN
             {
                 // Starts one white balance pass. The gain controls stay locked until wb_timer sees
                 // the pass end.
-                SolroLin.TUCAM_Capa_SetValue(m_opCam.hIdxTUCam, (int)TUCAM_IDINFO.TUIDI_ONCE_WB, (int)TUCAM_CAPA.CAPA_TRUE);
+                SolroLin.TUCAM_Capa_SetValue(m_opCam.hIdxTUCam, (int)TUCAM_IDCAPA.TUIDC_ATWBALANCE, (int)TUCAM_CAPA.CAPA_TRUE);
 
                 btnWB.Enabled = false;
                 labnRed.Enabled = false;

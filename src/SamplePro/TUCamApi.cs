@@ -1,6 +1,6 @@
 using System;
 
-namespace SamplePro
+namespace TUCAMAPI
 {
 	/// <summary>
 	/// C# structs default to sequential layout, so field order and types here must match the native
@@ -197,56 +197,56 @@ namespace SamplePro
 		TUCTD_NO,
 	}
 
-	internal enum TUCAM_OUTPUTTRG_KIND
+	internal enum TUCAM_TRGOUT_MODE
 	{
-		TUOPT_GND = 0,
-		TUOPT_VCC,
+		TUTRM_LOW = 0,
+		TUTRM_HIGH,
 		TUOPT_IN,
-		TUOPT_EXPSTART,
-		TUOPT_EXPGLOBAL,
-		TUOPT_READEND,
+		TUTRM_EXPSTART,
+		TUTRM_GLBEXPOSURE,
+		TUTRM_READOUTEND,
 	}
 
-	internal enum TUCAM_OUTPUTTRG_EDGE
+	internal enum TUCAM_TRGOUT_EDGE
 	{
-		TUOPT_RISING = 0,
+		TUTRE_RISING = 0,
 		/// <summary>
 		/// Rising is 0 here, while TUCAM_TRIGGER_EDGE uses 0 for falling; the two edge enums are
 		/// not interchangeable.
 		/// </summary>
-		TUOPT_FAILING,
+		TUTRE_FALLING,
 	}
 
 	internal enum TUCAM_TRIGGER_EDGE
 	{
-		TUCTD_FAILING = 0,
-		TUCTD_RISING  = 1,
+		TUCAM_EDGE_FALLING = 0,
+		TUCAM_EDGE_RISING  = 1,
 	}
 
-	internal enum TUCAM_TRIGGER_EXP
+	internal enum TUCAM_TRIGGER_EXPOSURE
 	{
-		TUCTE_EXPTM = 0,
-		TUCTE_WIDTH,
+		TUCCE_TIMED = 0,
+		TUCCE_WIDTH,
 	}
 
-	public enum TUCAM_OUTPUTTRG_PORT
+	public enum TUCAM_TRGOUT_PORT
 	{
-		TUPORT_ONE = 0,
-		TUPORT_TWO,
-		TUPORT_THREE,
+		TUTRO_PORT_1 = 0,
+		TUTRO_PORT_2,
+		TUTRO_PORT_3,
 	}
 
-	internal enum TUIMG_FORMATS
+	internal enum TUFRMT_SAVE
 	{
 		/// <summary>
 		/// Each value is a distinct bit, so formats can be OR'd together; for example, TIF plus PNG
 		/// gives 6.
 		/// </summary>
-		TUFMT_RAW = 1,
-		TUFMT_TIF = 2,
-		TUFMT_PNG = 4,
-		TUFMT_JPG = 8,
-		TUFMT_BMP = 0x10,
+		TU_FRMT_SAVE_RAW = 1,
+		TU_FRMT_SAVE_TIF = 2,
+		TU_FRMT_SAVE_PNG = 4,
+		TU_FRMT_SAVE_JPG = 8,
+		TU_FRMT_SAVE_BMP = 0x10,
 	}
 
 	internal enum TUREG_FORMATS
@@ -262,6 +262,130 @@ namespace SamplePro
 		/// </summary>
 		TUFRM_FMT_RAW = 0x10,
 		TUFRM_FMT_USUAl,
-		TUFRM_FMT_RGB888,
+		TUFRM_FMT_RGB24,
+	}
+
+	internal enum TUCAMRET
+	{
+		TUCAMRET_SUCCESS = 1,
+	}
+
+	internal enum TUCAM_IDINFO
+	{
+		TUIDI_BUS              = 1,
+		TUIDI_PRODUCT          = 2,
+		TUIDI_VERSION_API      = 3,
+		TUIDI_VERSION_FRMW     = 4,
+		TUIDI_CAMERA_MODEL     = 5,
+		TUIDI_CAMERA_CHANNELS  = 6,
+	}
+
+	internal enum TUCAM_IDCAPA
+	{
+		TUIDC_RESOLUTION       = 0,
+		TUIDC_CAM_MULTIPLE     = 1,
+		TUIDC_ATEXPOSURE       = 2,
+		/// <summary>
+		/// 0 is off, 1 balances once and falls back to 0, 2 balances every frame.
+		/// </summary>
+		TUIDC_ATWBALANCE       = 3,
+		TUIDC_FAN_GEAR         = 4,
+		TUIDC_VIDEOIMGMODE     = 5,
+		TUIDC_HFLIP            = 6,
+		TUIDC_VFLIP            = 7,
+	}
+
+	internal enum TUCAM_CAPA
+	{
+		CAPA_FALSE = 0,
+		CAPA_TRUE  = 1,
+	}
+
+	internal enum TUCAM_OPTIONG_EXTREN
+	{
+		TUOPTG_WBGAIN_RED   = 1,
+		TUOPTG_WBGAIN_GREEN = 2,
+		TUOPTG_WBGAIN_BLUE  = 3,
+	}
+
+	internal enum TUCAM_TRIGGER_MODE
+	{
+		/// <summary>
+		/// Trigger off is the sequence mode: the camera runs frame after frame by itself.
+		/// </summary>
+		TUCCM_TRIGGER_OFF         = 0,
+		TUCCM_TRIGGER_STANDARD    = 1,
+		TUCCM_TRIGGER_SYNCHRONOUS = 2,
+		TUCCM_TRIGGER_GLOBAL      = 3,
+		TUCCM_TRIGGER_SOFTWARE    = 4,
+	}
+
+	internal struct TUCAM_CAPA_ATTR
+	{
+		public Int32 idCapa;
+		public Int32 nValMin;
+		public Int32 nValMax;
+	}
+
+	/// <summary>
+	/// One frame as the SDK hands it over: its size, the format asked for in ucFormatGet, the
+	/// byte count and the SDK's own buffer. uiRsdSize is read by TUCAM_Buf_Alloc.
+	/// </summary>
+	internal struct TUCAM_FRAME
+	{
+		public UInt16 usWidth;
+		public UInt16 usHeight;
+		public Byte   ucFormatGet;
+		public UInt32 uiRsdSize;
+		public UInt32 uiImgSize;
+		public IntPtr pBuffer;
+	}
+
+	internal struct TUCAM_DRAW
+	{
+		/// <summary>
+		/// Unmanaged copy of a TUCAM_FRAME.
+		/// </summary>
+		public IntPtr pFrame;
+		public Int32 nSrcX;
+		public Int32 nSrcY;
+		public Int32 nSrcWidth;
+		public Int32 nSrcHeight;
+		public Int32 nDstX;
+		public Int32 nDstY;
+		public Int32 nDstWidth;
+		public Int32 nDstHeight;
+	}
+
+	internal struct TUCAM_DRAW_INIT
+	{
+		public IntPtr hWnd;
+		public Int32 nMode;
+		public SByte ucChannels;
+		public Int32 nWidth;
+		public Int32 nHeight;
+	}
+
+	internal struct TUCAM_FILE_SAVE
+	{
+		/// <summary>
+		/// A TUFRMT_SAVE bitmask: one file is written for each bit.
+		/// </summary>
+		public Int32 nSaveFmt;
+		public IntPtr pstrSavePath;
+		/// <summary>
+		/// Unmanaged copy of a TUCAM_FRAME.
+		/// </summary>
+		public IntPtr pFrame;
+	}
+
+	internal struct BITMAPINFOHEADER
+	{
+		public Int32 biSize;
+		public Int32 biWidth;
+		public Int32 biHeight;
+		public Int16 biPlanes;
+		public Int16 biBitCount;
+		public Int32 biCompression;
 	}
 }
