@@ -20,7 +20,7 @@ $(BIN)/libwinapi.so: stubs/winapi.c
 
 test: stubs
 	dotnet build tests/SOLROLIN.Tests.csproj
-	cd $(BIN) && MONO_IOMAP=all xvfb-run -a mono $(XUNIT) SOLROLIN.Tests.dll -noshadow -parallel none
+	cd $(BIN) && MONO_IOMAP=all xvfb-run -a -s "-screen 0 1600x1200x24" mono $(XUNIT) SOLROLIN.Tests.dll -noshadow -parallel none
 
 run: build
 	cd $(BIN) && MONO_IOMAP=all mono SOLROLIN.exe

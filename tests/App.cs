@@ -98,12 +98,12 @@ namespace SOLROLIN.Tests
             return attr;
         }
 
-        /// <summary>The frame the camera gave last, in RGB24.</summary>
+        /// <summary>The frame the camera gave last, in RGB24; none yet: width 0.</summary>
         public TUCAM_FRAME Frame()
         {
             TUCAM_FRAME frame = new TUCAM_FRAME();
             frame.ucFormatGet = (int)TUFRM_FORMATS.TUFRM_FMT_RGB24;
-            Assert(SolroLin.TUCAM_Buf_CopyFrame(Cam(), ref frame));
+            SolroLin.TUCAM_Buf_CopyFrame(Cam(), ref frame);
             return frame;
         }
 
@@ -167,6 +167,8 @@ namespace SOLROLIN.Tests
             Pump(100);
             boxCloser.Dispose();
             Form.Dispose();
+            // Lets the X server drop the window, so the next form is the only "SamplePro".
+            Pump(100);
             Environment.CurrentDirectory = oldFolder;
             try
             {

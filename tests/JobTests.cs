@@ -406,6 +406,7 @@ namespace SOLROLIN.Tests
             ProcessStartInfo start = new ProcessStartInfo("mono", "SOLROLIN.exe") { UseShellExecute = false };
             start.WorkingDirectory = AppDomain.CurrentDomain.BaseDirectory;
             start.EnvironmentVariables["SOLROLIN_CAMERAS"] = "2";
+            Assert.Equal(IntPtr.Zero, SolroLin.FindWindow(null, "SamplePro"));
             using (Process program = Process.Start(start))
             {
                 IntPtr window = IntPtr.Zero;
@@ -417,7 +418,12 @@ namespace SOLROLIN.Tests
                 Assert.NotEqual(IntPtr.Zero, window);
                 System.Threading.Thread.Sleep(1000);
                 SolroLin.PostMessage(window, 0x0010, 0, 0);
-                Assert.True(program.WaitForExit(20000));
+                bool ended = program.WaitForExit(20000);
+                if (!ended)
+                {
+                    program.Kill();
+                }
+                Assert.True(ended);
                 Assert.Equal(0, program.ExitCode);
             }
         }

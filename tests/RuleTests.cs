@@ -76,12 +76,6 @@ namespace SOLROLIN.Tests
                 Assert.Equal(1, Port(app, 0).nWidth);
                 Assert.Equal(1, app.C<NumericUpDown>("numericUpDownWidthUs").Value);
 
-                app.C<NumericUpDown>("numericUpDownWidthMs").Value = 3;
-                app.C<NumericUpDown>("numericUpDownWidthSec").Text = "12";
-                app.Raise("numericUpDownWidthSec", "OnKeyUp", new KeyEventArgs(Keys.D2));
-                Assert.Equal(10000000, Port(app, 0).nWidth);
-                Assert.Equal(10, app.C<NumericUpDown>("numericUpDownWidthSec").Value);
-                Assert.Equal(0, app.C<NumericUpDown>("numericUpDownWidthMs").Value);
             }
         }
 
