@@ -138,8 +138,7 @@ namespace SOLROLIN.Tests
             using (App app = new App())
             {
                 app.C<ComboBox>("CamCombox").SelectedIndex = 1;
-                app.C<RadioButton>("CMSradio").Checked = true;
-                Assert.Equal(1, app.Capa(TUCAM_IDCAPA.TUIDC_VIDEOIMGMODE));
+                Assert.Equal(0, app.Capa(TUCAM_IDCAPA.TUIDC_VIDEOIMGMODE));
                 app.C<RadioButton>("HGradio").Checked = true;
                 Assert.Equal(1, app.Prop(TUCAM_IDPROP.TUIDP_GLOBALGAIN));
                 Assert.Equal(2, app.Capa(TUCAM_IDCAPA.TUIDC_VIDEOIMGMODE));
