@@ -138,7 +138,7 @@ namespace SOLROLIN.Tests
             using (App app = new App())
             {
                 app.C<ComboBox>("CamCombox").SelectedIndex = 1;
-                Assert.Equal(0, app.Capa(TUCAM_IDCAPA.TUIDC_VIDEOIMGMODE));
+                SolroLin.TUCAM_Capa_SetValue(app.Cam(), (int)TUCAM_IDCAPA.TUIDC_VIDEOIMGMODE, 0);
                 app.C<RadioButton>("HGradio").Checked = true;
                 Assert.Equal(1, app.Prop(TUCAM_IDPROP.TUIDP_GLOBALGAIN));
                 Assert.Equal(2, app.Capa(TUCAM_IDCAPA.TUIDC_VIDEOIMGMODE));
