@@ -132,11 +132,15 @@ namespace SOLROLIN.Tests
                 Assert.Equal("7", app.C<TextBox>("GaintextBox").Text);
 
                 app.C<ComboBox>("CamCombox").SelectedIndex = 1;
+                Assert.True(new[] { "HDRradio", "HGradio", "LGradio" }.All(r => app.C<RadioButton>(r).Visible));
                 app.C<RadioButton>("LGradio").Checked = true;
                 Assert.Equal(2, app.Prop(TUCAM_IDPROP.TUIDP_GLOBALGAIN));
                 app.C<RadioButton>("CMSradio").Checked = true;
                 Assert.Equal(0, app.Prop(TUCAM_IDPROP.TUIDP_GLOBALGAIN));
                 Assert.Equal(1, app.Capa(TUCAM_IDCAPA.TUIDC_VIDEOIMGMODE));
+
+                app.C<ComboBox>("CamCombox").SelectedIndex = 0;
+                Assert.True(app.C<TrackBar>("GaintrackBar").Visible);
             }
         }
 
@@ -337,6 +341,7 @@ namespace SOLROLIN.Tests
                 Assert.Equal(0, app.Capa(TUCAM_IDCAPA.TUIDC_ATWBALANCE));
                 Assert.Equal(app.Prop(TUCAM_IDPROP.TUIDP_CHNLGAIN, 1), red.Value, 0);
                 Assert.Equal((app.Prop(TUCAM_IDPROP.TUIDP_CHNLGAIN, 2) / 2).ToString("F1"), app.C<TextBox>("tbvGreen").Text);
+                Assert.True(app.C<Button>("btnWB").Enabled);
             }
         }
 

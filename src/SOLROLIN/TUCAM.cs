@@ -555,7 +555,7 @@ namespace SOLROLIN
 
                     // A maximum gain above 5 is treated as a continuous gain and shown on the
                     // slider, with the mode radios hidden. Otherwise the slider is hidden and the
-                    // mode radios are kept.
+                    // mode radios are shown.
                     if (m_nMaxGain > 5)
                     {
                         // The slider starts at the lowest gain, not at the value just read from
@@ -563,6 +563,9 @@ namespace SOLROLIN
                         this.GaintrackBar.SetRange((int)attrProp.dbValMin, (int)attrProp.dbValMax);
                         this.GaintrackBar.Value = (int)attrProp.dbValMin;
 
+                        GainLabel.Show();
+                        GaintrackBar.Show();
+                        GaintextBox.Show();
                         HDRradio.Hide();//hiddlen HDR modlel 
                         HGradio.Hide();//hiddlen HG modlel 
                         LGradio.Hide();//hiddlen LG modlel 
@@ -573,6 +576,9 @@ namespace SOLROLIN
                         GainLabel.Hide();//hiddlen GlobalGain
                         GaintrackBar.Hide();//hiddlen GlobalGain
                         GaintextBox.Hide();//hiddlen GlobalGain
+                        HDRradio.Show();
+                        HGradio.Show();
+                        LGradio.Show();
                     }
 
                 }

@@ -119,6 +119,7 @@ namespace SOLROLIN
                 tbvRed.Enabled = true;
                 tbvGreen.Enabled = true;
                 tbvBlue.Enabled = true;
+                btnWB.Enabled = true;
                 // Stops polling once the result has been shown.
                 timer.Enabled = false;
             }
