@@ -524,8 +524,7 @@ int TUCAM_Capa_GetValueText(void *h, TUCAM_VALUE_TEXT *pVal)
     if (pVal->nID == C_RES) snprintf(t, sizeof t, "%dx%d", res_side[v], res_side[v]);
     else if (pVal->nID == C_MULTI) snprintf(t, sizeof t, "%d", v);
     else snprintf(t, sizeof t, "%s", capa_text[pVal->nID][v]);
-    /* the form's buffer is 28 bytes whatever nTextSize says */
-    snprintf(pVal->pText, pVal->nTextSize < 28 ? pVal->nTextSize : 28, "%s", t);
+    snprintf(pVal->pText, (size_t)pVal->nTextSize, "%s", t);
     return OK;
 }
 

@@ -12,7 +12,7 @@
  *   reaches the window's WndProc on the UI thread.
  * - FindWindow finds the top-level X window with the caption and returns its
  *   first child: under Mono that is the client window, the form's Handle.
- * - CreateEvent/WaitForSingleObject/CloseHandle are real events on pthreads.
+ * - CreateEvent/SetEvent/WaitForSingleObject/CloseHandle are real events on pthreads.
  * - GetDC, ReleaseDC and DrawDibOpen only return non-zero values.
  */
 #define _POSIX_C_SOURCE 200809L
@@ -200,6 +200,21 @@ void *CreateEvent(void *attr, int manualReset, int initialState, const char *nam
     ev_list = e;
     pthread_mutex_unlock(&ev_lock);
     return e;
+}
+
+int SetEvent(void *h)
+{
+    event *e;
+    pthread_mutex_lock(&ev_lock);
+    e = ev_find(h) ? (event *)h : NULL;
+    pthread_mutex_unlock(&ev_lock);
+    if (!e)
+        return 0;
+    pthread_mutex_lock(&e->lock);
+    e->signalled = 1;
+    pthread_cond_broadcast(&e->cond);
+    pthread_mutex_unlock(&e->lock);
+    return 1;
 }
 
 unsigned int WaitForSingleObject(void *h, unsigned int ms)

@@ -71,12 +71,23 @@ namespace SOLROLIN.Tests
                 Assert.True(app.Until(() => (progress |= msg.Text.StartsWith("Capturing 5/10")) && app.Saved().Length == 10 && msg.Text == ""));
                 app.Pump(300);
                 Assert.Equal(10, app.Saved().Length);
-                Assert.All(app.Saved(), f => Assert.StartsWith("TS", Path.GetFileName(f)));
+                // The name, then hour, minute, second and millisecond at their full widths.
+                Assert.All(app.Saved(), f => Assert.Matches(@"^TS\d{9}\.", Path.GetFileName(f)));
                 Signature(app, "*.tif", 0x49, 0x49, 0x2A);
                 Signature(app, "*.png", 0x89, 0x50, 0x4E, 0x47);
                 Signature(app, "*.jpg", 0xFF, 0xD8, 0xFF);
                 Signature(app, "*.bmp", 0x42, 0x4D);
-                Assert.Equal(2, app.Saved("*.raw").Length);
+                // RAW holds the 16-bit sensor data of the 1024x1024 frame, not the drawn picture.
+                Assert.All(app.Saved("*.raw"), f => Assert.Equal(1024 * 1024 * 6, new FileInfo(f).Length));
+
+                // Stopping live view in the middle of a frame's files waits for the last of them.
+                app.C<TextBox>("PicnumtextBox").Text = "5";
+                app.Click("CaptureButton");
+                Assert.True(app.Until(() => app.Saved().Length > 10));
+                app.C<Button>("LiveButton").PerformClick();
+                int saved = app.Saved().Length;
+                app.Pump(500);
+                Assert.Equal(saved, app.Saved().Length);
             }
         }
 

@@ -108,7 +108,7 @@ namespace SOLROLIN.Tests
                 Assert.False(app.C<TextBox>("PicnametextBox").Enabled);
                 app.Click("CaptureButton");
                 Assert.True(app.Until(() => app.Saved("*.bmp").Length == 1));
-                Assert.Matches("^[0-9]+\\.bmp$", Path.GetFileName(app.Saved("*.bmp")[0]));
+                Assert.Matches("^[0-9]{17}\\.bmp$", Path.GetFileName(app.Saved("*.bmp")[0]));
                 Assert.Equal(2, app.Boxes.Count);
             }
         }

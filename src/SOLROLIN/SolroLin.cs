@@ -65,6 +65,7 @@ namespace SOLROLIN
 
         [DllImport("kernel32.dll")] public static extern UInt32 GetTickCount();
         [DllImport("kernel32.dll")] public static extern IntPtr CreateEvent(IntPtr lpEventAttributes, bool bManualReset, bool bInitialState, string lpName);
+        [DllImport("kernel32.dll")] public static extern bool SetEvent(IntPtr hEvent);
         [DllImport("kernel32.dll")] public static extern UInt32 WaitForSingleObject(IntPtr hHandle, UInt32 dwMilliseconds);
         [DllImport("kernel32.dll")] public static extern bool CloseHandle(IntPtr hObject);
         [DllImport("kernel32.dll")] public static extern void OutputDebugString(string lpOutputString);

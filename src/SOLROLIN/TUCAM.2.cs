@@ -485,7 +485,7 @@ namespace SOLROLIN
                     }
 
                     // A fresh unmanaged copy of the frame header is made for each draw, because
-                    // the draw call takes it by pointer.
+                    // the draw call takes it by pointer; it is freed once the frame is drawn.
                     m_drawing.pFrame = Marshal.AllocHGlobal(Marshal.SizeOf(m_drawframe));
                     Marshal.StructureToPtr(m_drawframe, m_drawing.pFrame, true);
                     m_drawing.nDstX = m_nDrawOffX;
@@ -497,6 +497,7 @@ namespace SOLROLIN
                     m_drawing.nSrcWidth = m_nCurWidth;
                     m_drawing.nSrcHeight = m_nCurHeight;
                     SolroLin.TUCAM_Draw_Frame(m_opCamList[m_nCamIndex].hIdxTUCam, ref m_drawing);
+                    Marshal.FreeHGlobal(m_drawing.pFrame);
 
                     // save images
                     if (m_bSaving ||m_bTrigger)
@@ -510,14 +511,13 @@ namespace SOLROLIN
                         DateTime dtime = DateTime.Now;
                         if (UsertimeCheck.Checked)
                         {
-                            // The date and time parts are joined with no padding or separators, so
-                            // the file name length varies with the values.
-                            strAbsFile = m_strFilePath + "\\" + dtime.Year + dtime.Month + dtime.Day +
-                                                  dtime.Hour + dtime.Minute + dtime.Second + dtime.Millisecond;
+                            // The date and time parts are joined with no separators, each at its full
+                            // width, so two different times never give the same name.
+                            strAbsFile = m_strFilePath + "\\" + dtime.ToString("yyyyMMddHHmmssfff");
                         }
                         else
                         {
-                            strAbsFile = m_strFilePath + "\\" + m_szPicName + dtime.Hour + dtime.Minute + dtime.Second + dtime.Millisecond;
+                            strAbsFile = m_strFilePath + "\\" + m_szPicName + dtime.ToString("HHmmssfff");
 
                         }
                         bool result = true;
@@ -529,10 +529,10 @@ namespace SOLROLIN
                         fileSaveDraw.pFrame = Marshal.AllocHGlobal(Marshal.SizeOf(m_drawframe));
                         Marshal.StructureToPtr(m_drawframe, fileSaveDraw.pFrame, true);
 
-                        // A format value of exactly 1 means the RAW file is written here first.
-                        // Clearing bit 0 makes the block below run only if another format bit is
-                        // set, and with 1 alone nothing is left for it.
-                        if (1 == nSaveFmt)
+                        // With the RAW bit set, the RAW file is written here first. Clearing bit 0
+                        // makes the block below run only if another format bit is set, and with
+                        // RAW alone nothing is left for it.
+                        if (0 != (nSaveFmt & 0x1))
                         {
                             nSaveFmt = nSaveFmt & ~0x1;
                             fileSaveDraw.nSaveFmt = (int)TUFRMT_SAVE.TU_FRMT_SAVE_RAW;
@@ -543,9 +543,14 @@ namespace SOLROLIN
                             {
                                 result = false;
                             }
-                            else if (TUCAMRET.TUCAMRET_SUCCESS != SolroLin.TUCAM_File_SaveImage(m_opCamList[m_nCamIndex].hIdxTUCam, fileSaveDraw))
+                            else
                             {
-                                result = false;
+                                // The save takes the header of the copy, in the format just asked for.
+                                Marshal.StructureToPtr(m_drawframe, fileSaveDraw.pFrame, true);
+                                if (TUCAMRET.TUCAMRET_SUCCESS != SolroLin.TUCAM_File_SaveImage(m_opCamList[m_nCamIndex].hIdxTUCam, fileSaveDraw))
+                                {
+                                    result = false;
+                                }
                             }
                         }
 
@@ -559,11 +564,18 @@ namespace SOLROLIN
                             {
                                 result = false;
                             }
-                            else if (TUCAMRET.TUCAMRET_SUCCESS != SolroLin.TUCAM_File_SaveImage(m_opCamList[m_nCamIndex].hIdxTUCam, fileSaveDraw))
+                            else
                             {
-                                result = false;
+                                Marshal.StructureToPtr(m_drawframe, fileSaveDraw.pFrame, true);
+                                if (TUCAMRET.TUCAMRET_SUCCESS != SolroLin.TUCAM_File_SaveImage(m_opCamList[m_nCamIndex].hIdxTUCam, fileSaveDraw))
+                                {
+                                    result = false;
+                                }
                             }
                         }
+
+                        Marshal.FreeHGlobal(fileSaveDraw.pstrSavePath);
+                        Marshal.FreeHGlobal(fileSaveDraw.pFrame);
 
                         if (result)
                         {
@@ -581,6 +593,8 @@ namespace SOLROLIN
                     }
                 }
             }
+            // Tells StopWaitForFrame that this thread no longer uses the camera's buffer.
+            SolroLin.SetEvent(m_hThdWaitForFrame);
             WaitForFrameThread.Abort();
         }
 
@@ -867,9 +881,9 @@ namespace SOLROLIN
                 m_dwFrmCnt = 0;
                 m_dwSTm = SolroLin.GetTickCount();
 
-                // This is an auto-reset event created already signalled. StopWaitForFrame waits on
-                // it and closes it.
-                m_hThdWaitForFrame = SolroLin.CreateEvent(IntPtr.Zero, false, true, string.Empty);
+                // This is an auto-reset event created unsignalled. The worker thread sets it as it
+                // ends, and StopWaitForFrame waits on it and closes it.
+                m_hThdWaitForFrame = SolroLin.CreateEvent(IntPtr.Zero, false, false, string.Empty);
                 // A Thread object can be started only once, which is why LiveButton_Click builds a
                 // new one before each start.
                 WaitForFrameThread.Start();
@@ -896,7 +910,8 @@ namespace SOLROLIN
                 // Aborting the wait releases the worker thread if it is blocked in
                 // TUCAM_Buf_WaitForFrame, so it can see the cleared flag.
                 SolroLin.TUCAM_Buf_AbortWait(openCam.hIdxTUCam);
-                // The wait has no timeout.
+                // The wait has no timeout: the buffer is released only once the worker thread has
+                // finished drawing and saving its last frame.
                 SolroLin.WaitForSingleObject(m_hThdWaitForFrame, System.UInt32.MaxValue);
 
                 SolroLin.CloseHandle(m_hThdWaitForFrame);
@@ -978,11 +993,11 @@ namespace SOLROLIN
         private void OKButton_Click(object sender, EventArgs e)
         {
             // This is the inverse of UpdateExposureTime. For example, 1 min, 15 s, 123 ms and 456
-            // us gives 75,123,456 us. The minute and second terms are computed in uint before
-            // widening to ulong.
-            ulong dwExp = m_uMin * 60 * 1000 * 1000 + m_uSec * 1000 * 1000 + m_uMs * 1000 + m_uUs;
+            // us gives 75,123,456 us. The minute term is computed in ulong, since 72 minutes and
+            // more are past a uint.
+            ulong dwExp = (ulong)m_uMin * 60 * 1000 * 1000 + m_uSec * 1000 * 1000 + m_uMs * 1000 + m_uUs;
             // The property is set in milliseconds, so 75,123,456 us becomes 75123.456 ms.
-            double dblExp = dwExp / 1000.0f;
+            double dblExp = dwExp / 1000.0;
             double dblExpTm = 0.0;
 
             if (m_opCam.hIdxTUCam != IntPtr.Zero)

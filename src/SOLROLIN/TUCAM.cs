@@ -341,9 +341,8 @@ namespace SOLROLIN
                 m_itDraw.nMode = 0;
                 SolroLin.TUCAM_Draw_Init(m_opCam.hIdxTUCam, m_itDraw);
             }
-            // m_opCam still holds the last camera opened in the loop, so only that handle is
-            // checked here.
-            if (0 == (int)m_opCam.hIdxTUCam)
+            // The first camera becomes the active one below, so its handle is the one checked.
+            if (0 == (int)m_opCamList[0].hIdxTUCam)
             {
                 System.Windows.Forms.MessageBox.Show("Open Camera Faild!");
                 return;
@@ -409,10 +408,10 @@ namespace SOLROLIN
                 // The handler is detached while the label is filled from code, so loading the
                 // serial does not fire the text-changed logic.
                 SNLabel.TextChanged -= SNLabel_TextChanged;
-                // The register buffer is filled from a fixed string so that unmanaged memory
-                // exists for the serial to be read into.
+                // The register buffer is filled from a fixed string so that unmanaged memory of
+                // nBufSize bytes exists for the serial to be read into.
                 regRW.nBufSize = 64;
-                string p = "AAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAA";
+                string p = new string('A', regRW.nBufSize - 1);
                 regRW.pBuf = Marshal.StringToHGlobalAnsi(p);
                 regRW.nRegType = 1;
                 if (SolroLin.TUCAM_Reg_Read(openCam.hIdxTUCam, regRW) == TUCAMRET.TUCAMRET_SUCCESS)
@@ -425,6 +424,7 @@ namespace SOLROLIN
                     SNLabel.Text = "";
                 }
                 SNLabel.TextChanged += SNLabel_TextChanged;
+                Marshal.FreeHGlobal(regRW.pBuf);
                 valueinfo.nID = (int)TUCAM_IDINFO.TUIDI_CAMERA_MODEL;
                 // The list holds one entry per camera, in index order, matching m_opCamList and
                 // the m_nCamIndex selection.
@@ -448,6 +448,7 @@ namespace SOLROLIN
                         strInfo[i] = Marshal.PtrToStringAnsi(valueinfo.pText);
                     }
                 }
+                Marshal.FreeHGlobal(regRW.pBuf);
                 // The handler is detached while the list is rebound and the index set. This keeps
                 // the load from looking like a user picking another camera.
                 CamCombox.SelectedValueChanged -= CamCombox_SelectedValueChanged;
@@ -516,7 +517,7 @@ namespace SOLROLIN
             {
                 // valText is reused for every text lookup below, and each lookup overwrites pText.
                 valText.nTextSize = 64;
-                String s = "000000000000000000000000000";
+                String s = new String('0', valText.nTextSize - 1);
                 valText.pText = Marshal.StringToHGlobalAnsi(s);
 
                 //Resolution options
@@ -645,6 +646,7 @@ namespace SOLROLIN
                     Curtempcombox.DataSource = str;
                     Curtempcombox.SelectedIndexChanged += Curtempcombox_SelectedIndexChanged;
                 }
+                Marshal.FreeHGlobal(valText.pText);
 
                 //Image mode options
                 attrCapa.idCapa = (int)TUCAM_IDCAPA.TUIDC_VIDEOIMGMODE;

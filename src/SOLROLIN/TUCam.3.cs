@@ -259,6 +259,7 @@ namespace SOLROLIN
             if (nLeftLvl >= nRightLvl)
             {
                 nRightLvl = nLeftLvl + 1;
+                nRightLvl = (LevelRtrackBar.Maximum < nRightLvl) ? LevelRtrackBar.Maximum : nRightLvl;
                 LevelRtrackBar.Value = nRightLvl;
                 LevelRtextBox.Text = nRightLvl.ToString();
             }
@@ -639,6 +640,7 @@ namespace SOLROLIN
                 m_strFilePath = dialog.SelectedPath;
                 PathtextBox.Text = m_strFilePath;
             }
+            dialog.Dispose();
         }
 
         private void PicnametextBox_TextChanged(object sender, EventArgs e)
@@ -740,7 +742,7 @@ namespace SOLROLIN
             {
                 // The parsed number is written back, which removes leading zeros such as "007"
                 // becoming "7". Writing the text raises this handler once more.
-                m_nPicNum = int.Parse(PicnumtextBox.Text);
+                int.TryParse(PicnumtextBox.Text, out m_nPicNum);
                 PicnumtextBox.Text = m_nPicNum.ToString();
                 PicnumtextBox.Refresh();
             }
@@ -855,9 +857,10 @@ namespace SOLROLIN
             {
                 m_uiHOffset = 0;
             }
-            else
+            else if (!uint.TryParse(HoffsettextBox.Text, out m_uiHOffset))
             {
-                m_uiHOffset = uint.Parse(HoffsettextBox.Text);
+                // Only digits can be typed, so a number too long for uint is over the cap.
+                m_uiHOffset = uint.MaxValue;
             }
         }
 
@@ -903,9 +906,10 @@ namespace SOLROLIN
             {
                 m_uiVOffset = 0;
             }
-            else
+            else if (!uint.TryParse(VoffsettextBox.Text, out m_uiVOffset))
             {
-                m_uiVOffset = uint.Parse(VoffsettextBox.Text);
+                // Only digits can be typed, so a number too long for uint is over the cap.
+                m_uiVOffset = uint.MaxValue;
             }
         }
 
@@ -945,9 +949,10 @@ namespace SOLROLIN
                 // An empty width field counts as 100.
                 m_uiWidth = 100;
             }
-            else
+            else if (!uint.TryParse(WidthtextBox.Text, out m_uiWidth))
             {
-                m_uiWidth = uint.Parse(WidthtextBox.Text);
+                // Only digits can be typed, so a number too long for uint is over the cap.
+                m_uiWidth = uint.MaxValue;
             }
         }
 
@@ -993,9 +998,10 @@ namespace SOLROLIN
                 // An empty height field counts as 100.
                 m_uiHeight = 100;
             }
-            else
+            else if (!uint.TryParse(HeighttextBox.Text, out m_uiHeight))
             {
-                m_uiHeight = uint.Parse(HeighttextBox.Text);
+                // Only digits can be typed, so a number too long for uint is over the cap.
+                m_uiHeight = uint.MaxValue;
             }
         }
 
@@ -1044,10 +1050,10 @@ namespace SOLROLIN
             TUCAM_REG_RW rwReg;
             rwReg.nRegType = 1;
             // Register type 1 with a 64-byte buffer. The serial text is copied into unmanaged ANSI
-            // memory.
+            // memory, padded with zeros to the buffer's size.
             rwReg.nBufSize = 64;
             string strSN = m_szSN;
-            rwReg.pBuf = Marshal.StringToHGlobalAnsi(strSN);
+            rwReg.pBuf = Marshal.StringToHGlobalAnsi(strSN.PadRight(rwReg.nBufSize - 1, '\0'));
 
             if (TUCAMRET.TUCAMRET_SUCCESS == SolroLin.TUCAM_Reg_Write(m_opCam.hIdxTUCam, rwReg))
             {
@@ -1066,6 +1072,7 @@ namespace SOLROLIN
             {
                 MessageBox.Show("Write SN failed!");
             }
+            Marshal.FreeHGlobal(rwReg.pBuf);
 
             // The information panel is refreshed whether the write succeeded or not.
             InitInformation(m_opCamList[m_nCamIndex]);
