@@ -179,7 +179,7 @@ namespace SOLROLIN
                     DelaystrackBar.Value = (int)m_uiTriDelay;
                     switch (m_nTriMode)
                     {
-                        case 1:
+                        case (int)TUCAM_TRIGGER_MODE.TUCCM_TRIGGER_STANDARD:
                             Offradio.Checked = false;
                             Standardradio.Checked = true;
                             SHNradio.Checked = false;
@@ -187,7 +187,7 @@ namespace SOLROLIN
                             SWTcheck.Checked = false;
                             break;
 
-                        case 2:
+                        case (int)TUCAM_TRIGGER_MODE.TUCCM_TRIGGER_SYNCHRONOUS:
                             Offradio.Checked = false;
                             Standardradio.Checked = false;
                             SHNradio.Checked = true;
@@ -195,7 +195,7 @@ namespace SOLROLIN
                             SWTcheck.Checked = false;
                             break;
 
-                        case 3:
+                        case (int)TUCAM_TRIGGER_MODE.TUCCM_TRIGGER_GLOBAL:
                             Offradio.Checked = false;
                             Standardradio.Checked = false;
                             SHNradio.Checked = false;
@@ -203,7 +203,7 @@ namespace SOLROLIN
                             SWTcheck.Checked = false;
                             break;
 
-                        case 4://Software trigger
+                        case (int)TUCAM_TRIGGER_MODE.TUCCM_TRIGGER_SOFTWARE:
                             Offradio.Checked = false;
                             Standardradio.Checked = false;
                             SHNradio.Checked = false;
@@ -221,11 +221,11 @@ namespace SOLROLIN
                     }
                     bool res = false;
                     // Exposure modes other than 0 and 1 fall back to Timed.
-                    if (0 == m_nTriExp)
+                    if ((int)TUCAM_TRIGGER_EXPOSURE.TUCCE_TIMED == m_nTriExp)
                     {
                         res = false;
                     }
-                    else if (1 == m_nTriExp)
+                    else if ((int)TUCAM_TRIGGER_EXPOSURE.TUCCE_WIDTH == m_nTriExp)
                     {
                         res = true;
                     }
@@ -242,11 +242,11 @@ namespace SOLROLIN
 
                     bool res2 = false;
                     // Edge modes other than 0 and 1 fall back to Falling.
-                    if (0 == m_nTriEdge)
+                    if ((int)TUCAM_TRIGGER_EDGE.TUCAM_EDGE_FALLING == m_nTriEdge)
                     {
                         res2 = false;
                     }
-                    else if (1 == m_nTriEdge)
+                    else if ((int)TUCAM_TRIGGER_EDGE.TUCAM_EDGE_RISING == m_nTriEdge)
                     {
                         res2 = true;
                     }
@@ -266,21 +266,21 @@ namespace SOLROLIN
                 // The last argument selects the channel: 1 is red, 2 is green and 3 is blue, all
                 // read under the TUIDP_CHNLGAIN id. The text shows half the raw value, so 128 is
                 // displayed as "64.0".
-                if (TUCAMRET.TUCAMRET_SUCCESS == SolroLin.TUCAM_Prop_GetValue(openCam.hIdxTUCam, (int)TUCAM_IDPROP.TUIDP_CHNLGAIN, ref value, 1))
+                if (TUCAMRET.TUCAMRET_SUCCESS == SolroLin.TUCAM_Prop_GetValue(openCam.hIdxTUCam, (int)TUCAM_IDPROP.TUIDP_CHNLGAIN, ref value, (int)TUCAM_OPTIONG_EXTREN.TUOPTG_WBGAIN_RED))
                 {
                     nValue = (int)value;
                     tbvRed.Text = string.Format("{0:F1}", value / 2);
                     tbRed.Value = nValue;
                 }
 
-                if (TUCAMRET.TUCAMRET_SUCCESS == SolroLin.TUCAM_Prop_GetValue(openCam.hIdxTUCam, (int)TUCAM_IDPROP.TUIDP_CHNLGAIN, ref value, 2))
+                if (TUCAMRET.TUCAMRET_SUCCESS == SolroLin.TUCAM_Prop_GetValue(openCam.hIdxTUCam, (int)TUCAM_IDPROP.TUIDP_CHNLGAIN, ref value, (int)TUCAM_OPTIONG_EXTREN.TUOPTG_WBGAIN_GREEN))
                 {
                     nValue = (int)value;
                     tbvGreen.Text = string.Format("{0:F1}", value / 2);
                     tbGreen.Value = nValue;
                 }
 
-                if (TUCAMRET.TUCAMRET_SUCCESS == SolroLin.TUCAM_Prop_GetValue(openCam.hIdxTUCam, (int)TUCAM_IDPROP.TUIDP_CHNLGAIN, ref value, 3))
+                if (TUCAMRET.TUCAMRET_SUCCESS == SolroLin.TUCAM_Prop_GetValue(openCam.hIdxTUCam, (int)TUCAM_IDPROP.TUIDP_CHNLGAIN, ref value, (int)TUCAM_OPTIONG_EXTREN.TUOPTG_WBGAIN_BLUE))
                 {
                     nValue = (int)value;
                     tbvBlue.Text = string.Format("{0:F1}", value / 2);
@@ -332,21 +332,21 @@ namespace SOLROLIN
                     tgrOutput.nTgrOutPort = tgrOutAttr.nTgrOutPort;
                     switch (tgrOutAttr.nTgrOutPort)
                     {
-                        case 0://TUTGROUT_P1
+                        case (int)TUCAM_TRGOUT_PORT.TUTRO_PORT_1:
                             tgrOutput.TgrPort1.nTgrOutMode = tgrOutAttr.nTgrOutMode;
                             tgrOutput.TgrPort1.nEdgeMode = tgrOutAttr.nEdgeMode;
                             tgrOutput.TgrPort1.nDelayTm = tgrOutAttr.nDelayTm;
                             tgrOutput.TgrPort1.nWidth = tgrOutAttr.nWidth;
                             break;
 
-                        case 1://TUTGROUT_P2
+                        case (int)TUCAM_TRGOUT_PORT.TUTRO_PORT_2:
                             tgrOutput.TgrPort2.nTgrOutMode = tgrOutAttr.nTgrOutMode;
                             tgrOutput.TgrPort2.nEdgeMode = tgrOutAttr.nEdgeMode;
                             tgrOutput.TgrPort2.nDelayTm = tgrOutAttr.nDelayTm;
                             tgrOutput.TgrPort2.nWidth = tgrOutAttr.nWidth;
                             break;
 
-                        case 2://TUTGROUT_P3
+                        case (int)TUCAM_TRGOUT_PORT.TUTRO_PORT_3:
                             tgrOutput.TgrPort3.nTgrOutMode = tgrOutAttr.nTgrOutMode;
                             tgrOutput.TgrPort3.nEdgeMode = tgrOutAttr.nEdgeMode;
                             tgrOutput.TgrPort3.nDelayTm = tgrOutAttr.nDelayTm;
@@ -532,9 +532,9 @@ namespace SOLROLIN
                         // With the RAW bit set, the RAW file is written here first. Clearing bit 0
                         // makes the block below run only if another format bit is set, and with
                         // RAW alone nothing is left for it.
-                        if (0 != (nSaveFmt & 0x1))
+                        if (0 != (nSaveFmt & (int)TUFRMT_SAVE.TU_FRMT_SAVE_RAW))
                         {
-                            nSaveFmt = nSaveFmt & ~0x1;
+                            nSaveFmt = nSaveFmt & ~(int)TUFRMT_SAVE.TU_FRMT_SAVE_RAW;
                             fileSaveDraw.nSaveFmt = (int)TUFRMT_SAVE.TU_FRMT_SAVE_RAW;
                             m_drawframe.ucFormatGet = (int)TUFRM_FORMATS.TUFRM_FMT_RAW;
                             // The frame is copied again in the requested format before saving,
@@ -667,7 +667,7 @@ namespace SOLROLIN
                     DelaystrackBar.Value = (int)m_uiTriDelay;
                     switch (m_nTriMode)
                     {
-                        case 1:
+                        case (int)TUCAM_TRIGGER_MODE.TUCCM_TRIGGER_STANDARD:
                             Offradio.Checked = false;
                             Standardradio.Checked = true;
                             SHNradio.Checked = false;
@@ -675,7 +675,7 @@ namespace SOLROLIN
                             SWTcheck.Checked = false;
                             break;
 
-                        case 2:
+                        case (int)TUCAM_TRIGGER_MODE.TUCCM_TRIGGER_SYNCHRONOUS:
                             Offradio.Checked = false;
                             Standardradio.Checked = false;
                             SHNradio.Checked = true;
@@ -683,14 +683,14 @@ namespace SOLROLIN
                             SWTcheck.Checked = false;
                             break;
 
-                        case 3:
+                        case (int)TUCAM_TRIGGER_MODE.TUCCM_TRIGGER_GLOBAL:
                             Offradio.Checked = false;
                             Standardradio.Checked = false;
                             SHNradio.Checked = false;
                             Gloabalradio.Checked = true;
                             SWTcheck.Checked = false;
                             break;
-                        case 4:
+                        case (int)TUCAM_TRIGGER_MODE.TUCCM_TRIGGER_SOFTWARE:
                             Offradio.Checked = false;
                             Standardradio.Checked = false;
                             SHNradio.Checked = false;
@@ -708,11 +708,11 @@ namespace SOLROLIN
                     }
 
                     bool res = false;
-                    if (0 == m_nTriExp)
+                    if ((int)TUCAM_TRIGGER_EXPOSURE.TUCCE_TIMED == m_nTriExp)
                     {
                         res = false;
                     }
-                    else if (1 == m_nTriExp)
+                    else if ((int)TUCAM_TRIGGER_EXPOSURE.TUCCE_WIDTH == m_nTriExp)
                     {
                         res = true;
                     }
@@ -733,11 +733,11 @@ namespace SOLROLIN
 
                     bool res2 = false;
 
-                    if (0 == m_nTriEdge)
+                    if ((int)TUCAM_TRIGGER_EDGE.TUCAM_EDGE_FALLING == m_nTriEdge)
                     {
                         res2 = false;
                     }
-                    else if (1 == m_nTriEdge)
+                    else if ((int)TUCAM_TRIGGER_EDGE.TUCAM_EDGE_RISING == m_nTriEdge)
                     {
                         res2 = true;
                     }
@@ -782,14 +782,14 @@ namespace SOLROLIN
         {
             switch (m.Msg)
             {
-                case 1281:
+                case REFRESH_FRAMELABEL:
                     int nFps = (int)m.LParam;
                     // This divides out the factor of 1000 applied by the worker thread before
                     // posting.
                     FrameSpeedLabel.Text = ((float)nFps / 1000.0f).ToString("f2") + "fps";
                     break;
 
-                case 1282:
+                case REFRESH_TEMPERATURELABEL:
                     // The handle is checked because the timer can post this message with no camera
                     // open.
                     if (m_opCam.hIdxTUCam != IntPtr.Zero
@@ -799,7 +799,7 @@ namespace SOLROLIN
                     }
                     break;
 
-                case 1283:
+                case REFRESH_CAPTURELABEL:
                     if (!m_bTrigger)
                     {
                         // Each counted frame stands for m_nFmtCnt files, so both the progress and
@@ -847,7 +847,7 @@ namespace SOLROLIN
 
                 // A trigger mode other than sequence keeps the camera's other trigger settings.
                 // Sequence mode forces one frame and two buffers.
-                if (m_nTriMode != 0)
+                if (m_nTriMode != (int)TUCAM_TRIGGER_MODE.TUCCM_TRIGGER_OFF)
                 {
                     SolroLin.TUCAM_Cap_GetTrigger(openCam.hIdxTUCam, ref attrTgr);
                     attrTgr.nTgrMode = m_nTriMode;
@@ -856,7 +856,7 @@ namespace SOLROLIN
                 else
                 {
                     SolroLin.TUCAM_Cap_GetTrigger(openCam.hIdxTUCam, ref attrTgr);
-                    attrTgr.nTgrMode = 0;
+                    attrTgr.nTgrMode = (int)TUCAM_TRIGGER_MODE.TUCCM_TRIGGER_OFF;
                     attrTgr.nFrames = 1;
                     attrTgr.nBufFrames = 2;
                     SolroLin.TUCAM_Cap_SetTrigger(openCam.hIdxTUCam, attrTgr);

@@ -383,10 +383,10 @@ namespace SOLROLIN
             switch (m_nTriExp)
             {
 
-                case 0:
+                case (int)TUCAM_TRIGGER_EXPOSURE.TUCCE_TIMED:
                     bDelay = false;
                     break;
-                case 1:
+                case (int)TUCAM_TRIGGER_EXPOSURE.TUCCE_WIDTH:
                     bDelay = true;
                     break;
                 default:
@@ -1048,7 +1048,7 @@ namespace SOLROLIN
         private void Writebutton_Click(object sender, EventArgs e)
         {
             TUCAM_REG_RW rwReg;
-            rwReg.nRegType = 1;
+            rwReg.nRegType = (int)TUREG_FORMATS.TUREG_SN;
             // Register type 1 with a 64-byte buffer. The serial text is copied into unmanaged ANSI
             // memory, padded with zeros to the buffer's size.
             rwReg.nBufSize = 64;
@@ -1131,7 +1131,7 @@ namespace SOLROLIN
             if (IntPtr.Zero != m_opCam.hIdxTUCam)
             {
                 // Channel 1 of the channel gain is used for red; green uses 2 and blue 3.
-                if (TUCAMRET.TUCAMRET_SUCCESS == SolroLin.TUCAM_Prop_SetValue(m_opCam.hIdxTUCam, (int)TUCAM_IDPROP.TUIDP_CHNLGAIN, (double)(1.0f * tbRed.Value), 1))
+                if (TUCAMRET.TUCAMRET_SUCCESS == SolroLin.TUCAM_Prop_SetValue(m_opCam.hIdxTUCam, (int)TUCAM_IDPROP.TUIDP_CHNLGAIN, (double)(1.0f * tbRed.Value), (int)TUCAM_OPTIONG_EXTREN.TUOPTG_WBGAIN_RED))
                 {
                     // The label shows half the bar position with one decimal, so a bar value of 7
                     // reads "3.5".
@@ -1150,7 +1150,7 @@ namespace SOLROLIN
 
             if (IntPtr.Zero != m_opCam.hIdxTUCam)
             {
-                if (TUCAMRET.TUCAMRET_SUCCESS == SolroLin.TUCAM_Prop_SetValue(m_opCam.hIdxTUCam, (int)TUCAM_IDPROP.TUIDP_CHNLGAIN, (double)(1.0f * tbGreen.Value), 2))
+                if (TUCAMRET.TUCAMRET_SUCCESS == SolroLin.TUCAM_Prop_SetValue(m_opCam.hIdxTUCam, (int)TUCAM_IDPROP.TUIDP_CHNLGAIN, (double)(1.0f * tbGreen.Value), (int)TUCAM_OPTIONG_EXTREN.TUOPTG_WBGAIN_GREEN))
                 {
                     tbvGreen.Text = string.Format("{0:F1}", (tbGreen.Value) / 2.0f);
                 }
@@ -1167,7 +1167,7 @@ namespace SOLROLIN
 
             if (IntPtr.Zero != m_opCam.hIdxTUCam)
             {
-                if (TUCAMRET.TUCAMRET_SUCCESS == SolroLin.TUCAM_Prop_SetValue(m_opCam.hIdxTUCam, (int)TUCAM_IDPROP.TUIDP_CHNLGAIN, (double)(1.0f * tbBlue.Value), 3))
+                if (TUCAMRET.TUCAMRET_SUCCESS == SolroLin.TUCAM_Prop_SetValue(m_opCam.hIdxTUCam, (int)TUCAM_IDPROP.TUIDP_CHNLGAIN, (double)(1.0f * tbBlue.Value), (int)TUCAM_OPTIONG_EXTREN.TUOPTG_WBGAIN_BLUE))
                 {
                     tbvBlue.Text = string.Format("{0:F1}", (tbBlue.Value) / 2.0f);
                 }

@@ -357,9 +357,9 @@ namespace SOLROLIN
             SolroLin.TUCAM_Prop_GetValue(m_opCam.hIdxTUCam, (int)TUCAM_IDPROP.TUIDP_GLOBALGAIN, ref ta_wb, 0);
             SolroLin.TUCAM_Prop_GetValue(m_opCam.hIdxTUCam, (int)TUCAM_IDPROP.TUIDP_EXPOSURETM, ref db_wb, 0);
             //Disable auto exposure
-            SolroLin.TUCAM_Capa_SetValue(m_opCam.hIdxTUCam, (int)TUCAM_IDCAPA.TUIDC_ATEXPOSURE, 0);
+            SolroLin.TUCAM_Capa_SetValue(m_opCam.hIdxTUCam, (int)TUCAM_IDCAPA.TUIDC_ATEXPOSURE, (int)TUCAM_CAPA.CAPA_FALSE);
             //Disable auto white balance
-            SolroLin.TUCAM_Capa_SetValue(m_opCam.hIdxTUCam, (int)TUCAM_IDCAPA.TUIDC_ATWBALANCE, 0);
+            SolroLin.TUCAM_Capa_SetValue(m_opCam.hIdxTUCam, (int)TUCAM_IDCAPA.TUIDC_ATWBALANCE, (int)TUCAM_CAPA.CAPA_FALSE);
             //Write the exposure time and gain back
             SolroLin.TUCAM_Prop_SetValue(m_opCam.hIdxTUCam, (int)TUCAM_IDPROP.TUIDP_EXPOSURETM, db_wb, 0);
             SolroLin.TUCAM_Prop_SetValue(m_opCam.hIdxTUCam, (int)TUCAM_IDPROP.TUIDP_GLOBALGAIN, ta_wb, 0);
@@ -413,7 +413,7 @@ namespace SOLROLIN
                 regRW.nBufSize = 64;
                 string p = new string('A', regRW.nBufSize - 1);
                 regRW.pBuf = Marshal.StringToHGlobalAnsi(p);
-                regRW.nRegType = 1;
+                regRW.nRegType = (int)TUREG_FORMATS.TUREG_SN;
                 if (SolroLin.TUCAM_Reg_Read(openCam.hIdxTUCam, regRW) == TUCAMRET.TUCAMRET_SUCCESS)
                 {
                     string reg_sn = Marshal.PtrToStringAnsi(regRW.pBuf);
@@ -431,7 +431,7 @@ namespace SOLROLIN
                 string[] strInfo = new string[m_itApi.uiCamCount];
                 regRW.nBufSize = 64;
                 regRW.pBuf = Marshal.StringToHGlobalAnsi(p);
-                regRW.nRegType = 1;
+                regRW.nRegType = (int)TUREG_FORMATS.TUREG_SN;
                 for (int i = 0; i < m_itApi.uiCamCount; i++)
                 {
                     // This query goes by camera index instead of handle, so it covers every
@@ -706,7 +706,7 @@ namespace SOLROLIN
                 //White balance Red channel range
                 attrProp.idProp = (int)TUCAM_IDPROP.TUIDP_CHNLGAIN;
                 // Channel gains use index 1, 2 and 3 for red, green and blue.
-                attrProp.nIdxChn = 1;
+                attrProp.nIdxChn = (int)TUCAM_OPTIONG_EXTREN.TUOPTG_WBGAIN_RED;
                 if (SolroLin.TUCAM_Prop_GetAttr(m_opCam.hIdxTUCam, ref attrProp) == TUCAMRET.TUCAMRET_SUCCESS)
                 {
                     tbRed.Enabled = true;
@@ -728,7 +728,7 @@ namespace SOLROLIN
 
                 //White balance Green channel range
                 attrProp.idProp = (int)TUCAM_IDPROP.TUIDP_CHNLGAIN;
-                attrProp.nIdxChn = 2;
+                attrProp.nIdxChn = (int)TUCAM_OPTIONG_EXTREN.TUOPTG_WBGAIN_GREEN;
                 if (SolroLin.TUCAM_Prop_GetAttr(m_opCam.hIdxTUCam, ref attrProp) == TUCAMRET.TUCAMRET_SUCCESS)
                 {
                     tbGreen.Enabled = true;
@@ -747,7 +747,7 @@ namespace SOLROLIN
 
                 //White balance Blue channel range
                 attrProp.idProp = (int)TUCAM_IDPROP.TUIDP_CHNLGAIN;
-                attrProp.nIdxChn = 3;
+                attrProp.nIdxChn = (int)TUCAM_OPTIONG_EXTREN.TUOPTG_WBGAIN_BLUE;
                 if (SolroLin.TUCAM_Prop_GetAttr(m_opCam.hIdxTUCam, ref attrProp) == TUCAMRET.TUCAMRET_SUCCESS)
                 {
                     tbBlue.Enabled = true;
