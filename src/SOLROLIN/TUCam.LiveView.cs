@@ -50,7 +50,7 @@ namespace SOLROLIN
                     bTempVFlip = false;
                     if (0 == nValue)
                     {
-                        bTempVFlip = false; ;
+                        bTempVFlip = false;
                     }
                     else
                     {
@@ -393,10 +393,9 @@ namespace SOLROLIN
             {
                 // The header must carry its own size. The 24-bit BI_RGB format matches the RGB24
                 // frames requested when drawing.
-                int n = sizeof(BITMAPINFOHEADER);
-                m_bmpInfo.biSize = n;
+                m_bmpInfo.biSize = sizeof(BITMAPINFOHEADER);
                 m_bmpInfo.biPlanes = 1;
-                m_bmpInfo.biBitCount = 24*1;;
+                m_bmpInfo.biBitCount = 24;
                 m_bmpInfo.biCompression = 0;//BI_RGB
 
                 hDraw = ShowpictureBox.Handle;
@@ -786,7 +785,7 @@ namespace SOLROLIN
                     int nFps = (int)m.LParam;
                     // This divides out the factor of 1000 applied by the worker thread before
                     // posting.
-                    FrameSpeedLabel.Text = ((float)nFps / 1000.0f).ToString("f2") + "fps";
+                    FrameSpeedLabel.Text = (nFps / 1000.0f).ToString("f2") + "fps";
                     break;
 
                 case REFRESH_TEMPERATURELABEL:
@@ -915,7 +914,7 @@ namespace SOLROLIN
                 SolroLin.WaitForSingleObject(m_hThdWaitForFrame, System.UInt32.MaxValue);
 
                 SolroLin.CloseHandle(m_hThdWaitForFrame);
-                m_hThdWaitForFrame = (IntPtr)0;
+                m_hThdWaitForFrame = IntPtr.Zero;
 
                 // Capture is stopped before the buffer is released.
                 SolroLin.TUCAM_Cap_Stop(openCam.hIdxTUCam);

@@ -28,7 +28,7 @@ namespace SOLROLIN
 
                 if (IntPtr.Zero != m_opCam.hIdxTUCam)
                 {
-                    SolroLin.TUCAM_Prop_SetValue(m_opCam.hIdxTUCam, (int)TUCAM_IDPROP.TUIDP_GLOBALGAIN, (double)m_nGain);
+                    SolroLin.TUCAM_Prop_SetValue(m_opCam.hIdxTUCam, (int)TUCAM_IDPROP.TUIDP_GLOBALGAIN, m_nGain);
 
                     // The image mode is only written when it differs from the one read back, and
                     // only after a successful read.
@@ -77,7 +77,7 @@ namespace SOLROLIN
 
                 if (IntPtr.Zero != m_opCam.hIdxTUCam)
                 {
-                    SolroLin.TUCAM_Prop_SetValue(m_opCam.hIdxTUCam, (int)TUCAM_IDPROP.TUIDP_GLOBALGAIN, (double)m_nGain);
+                    SolroLin.TUCAM_Prop_SetValue(m_opCam.hIdxTUCam, (int)TUCAM_IDPROP.TUIDP_GLOBALGAIN, m_nGain);
 
                     if (TUCAMRET.TUCAMRET_SUCCESS == SolroLin.TUCAM_Capa_GetValue(m_opCam.hIdxTUCam, (int)TUCAM_IDCAPA.TUIDC_VIDEOIMGMODE, ref nDRatio))
                     {
@@ -122,7 +122,7 @@ namespace SOLROLIN
 
                 if (IntPtr.Zero != m_opCam.hIdxTUCam)
                 {
-                    SolroLin.TUCAM_Prop_SetValue(m_opCam.hIdxTUCam, (int)TUCAM_IDPROP.TUIDP_GLOBALGAIN, (double)m_nGain);
+                    SolroLin.TUCAM_Prop_SetValue(m_opCam.hIdxTUCam, (int)TUCAM_IDPROP.TUIDP_GLOBALGAIN, m_nGain);
 
                     if (TUCAMRET.TUCAMRET_SUCCESS == SolroLin.TUCAM_Capa_GetValue(m_opCam.hIdxTUCam, (int)TUCAM_IDCAPA.TUIDC_VIDEOIMGMODE, ref nDRatio))
                     {
@@ -199,7 +199,7 @@ namespace SOLROLIN
 
             if (IntPtr.Zero != m_opCam.hIdxTUCam)
             {
-                if (TUCAMRET.TUCAMRET_SUCCESS == SolroLin.TUCAM_Prop_SetValue(m_opCam.hIdxTUCam, (int)TUCAM_IDPROP.TUIDP_GLOBALGAIN, (double)(1.0f * m_nGain)))
+                if (TUCAMRET.TUCAMRET_SUCCESS == SolroLin.TUCAM_Prop_SetValue(m_opCam.hIdxTUCam, (int)TUCAM_IDPROP.TUIDP_GLOBALGAIN, m_nGain))
                 {
                     GaintextBox.Text = m_nGain.ToString();
                 }
@@ -266,7 +266,7 @@ namespace SOLROLIN
 
             if (IntPtr.Zero != m_opCam.hIdxTUCam)
             {
-                if (TUCAMRET.TUCAMRET_SUCCESS == SolroLin.TUCAM_Prop_SetValue(m_opCam.hIdxTUCam, (int)TUCAM_IDPROP.TUIDP_LFTLEVELS, (double)(1.0f * LevelLtrackBar.Value)))
+                if (TUCAMRET.TUCAMRET_SUCCESS == SolroLin.TUCAM_Prop_SetValue(m_opCam.hIdxTUCam, (int)TUCAM_IDPROP.TUIDP_LFTLEVELS, LevelLtrackBar.Value))
                 {
                     LevelLtextBox.Text = LevelLtrackBar.Value.ToString();
                 }
@@ -297,7 +297,7 @@ namespace SOLROLIN
 
             if (IntPtr.Zero != m_opCam.hIdxTUCam)
             {
-                if (TUCAMRET.TUCAMRET_SUCCESS == SolroLin.TUCAM_Prop_SetValue(m_opCam.hIdxTUCam, (int)TUCAM_IDPROP.TUIDP_RGTLEVELS, (int)(LevelRtrackBar.Value)))
+                if (TUCAMRET.TUCAMRET_SUCCESS == SolroLin.TUCAM_Prop_SetValue(m_opCam.hIdxTUCam, (int)TUCAM_IDPROP.TUIDP_RGTLEVELS, LevelRtrackBar.Value))
                 {
                     LevelRtextBox.Text = LevelRtrackBar.Value.ToString();
                 }
@@ -544,7 +544,7 @@ namespace SOLROLIN
             tgrAttr.nDelayTm = (int)m_uiTriDelay * 1000;
 
             // m_bTrigger is false only when trigger is off.
-            m_bTrigger = ((int)TUCAM_TRIGGER_MODE.TUCCM_TRIGGER_OFF == m_nTriMode) ? false : true;
+            m_bTrigger = (int)TUCAM_TRIGGER_MODE.TUCCM_TRIGGER_OFF != m_nTriMode;
 
             TUCAMRET iRet =SolroLin.TUCAM_Cap_SetTrigger(m_opCam.hIdxTUCam, tgrAttr);
             
@@ -782,8 +782,8 @@ namespace SOLROLIN
             if (true == ROIcheck.Checked)
             {
                 roiAttr.bEnable = false;
-                roiAttr.nVOffset = (int)0;
-                roiAttr.nHOffset = (int)0;
+                roiAttr.nVOffset = 0;
+                roiAttr.nHOffset = 0;
                 roiAttr.nWidth = (int)m_uiWidth;
                 roiAttr.nHeight = (int)m_uiHeight;
 
@@ -1052,8 +1052,7 @@ namespace SOLROLIN
             // Register type 1 with a 64-byte buffer. The serial text is copied into unmanaged ANSI
             // memory, padded with zeros to the buffer's size.
             rwReg.nBufSize = 64;
-            string strSN = m_szSN;
-            rwReg.pBuf = Marshal.StringToHGlobalAnsi(strSN.PadRight(rwReg.nBufSize - 1, '\0'));
+            rwReg.pBuf = Marshal.StringToHGlobalAnsi(m_szSN.PadRight(rwReg.nBufSize - 1, '\0'));
 
             if (TUCAMRET.TUCAMRET_SUCCESS == SolroLin.TUCAM_Reg_Write(m_opCam.hIdxTUCam, rwReg))
             {
@@ -1062,8 +1061,6 @@ namespace SOLROLIN
                 // the write.
                 if (TUCAMRET.TUCAMRET_SUCCESS == SolroLin.TUCAM_Reg_Read(m_opCam.hIdxTUCam, rwReg))
                 {
-                    String strName = Marshal.PtrToStringAnsi(rwReg.pBuf);
-
                     SNLabel.Text = Marshal.PtrToStringAnsi(rwReg.pBuf);
                 }
                 MessageBox.Show("Write SN successed!");
@@ -1131,7 +1128,7 @@ namespace SOLROLIN
             if (IntPtr.Zero != m_opCam.hIdxTUCam)
             {
                 // Channel 1 of the channel gain is used for red; green uses 2 and blue 3.
-                if (TUCAMRET.TUCAMRET_SUCCESS == SolroLin.TUCAM_Prop_SetValue(m_opCam.hIdxTUCam, (int)TUCAM_IDPROP.TUIDP_CHNLGAIN, (double)(1.0f * tbRed.Value), (int)TUCAM_OPTIONG_EXTREN.TUOPTG_WBGAIN_RED))
+                if (TUCAMRET.TUCAMRET_SUCCESS == SolroLin.TUCAM_Prop_SetValue(m_opCam.hIdxTUCam, (int)TUCAM_IDPROP.TUIDP_CHNLGAIN, tbRed.Value, (int)TUCAM_OPTIONG_EXTREN.TUOPTG_WBGAIN_RED))
                 {
                     // The label shows half the bar position with one decimal, so a bar value of 7
                     // reads "3.5".
@@ -1150,7 +1147,7 @@ namespace SOLROLIN
 
             if (IntPtr.Zero != m_opCam.hIdxTUCam)
             {
-                if (TUCAMRET.TUCAMRET_SUCCESS == SolroLin.TUCAM_Prop_SetValue(m_opCam.hIdxTUCam, (int)TUCAM_IDPROP.TUIDP_CHNLGAIN, (double)(1.0f * tbGreen.Value), (int)TUCAM_OPTIONG_EXTREN.TUOPTG_WBGAIN_GREEN))
+                if (TUCAMRET.TUCAMRET_SUCCESS == SolroLin.TUCAM_Prop_SetValue(m_opCam.hIdxTUCam, (int)TUCAM_IDPROP.TUIDP_CHNLGAIN, tbGreen.Value, (int)TUCAM_OPTIONG_EXTREN.TUOPTG_WBGAIN_GREEN))
                 {
                     tbvGreen.Text = string.Format("{0:F1}", (tbGreen.Value) / 2.0f);
                 }
@@ -1167,7 +1164,7 @@ namespace SOLROLIN
 
             if (IntPtr.Zero != m_opCam.hIdxTUCam)
             {
-                if (TUCAMRET.TUCAMRET_SUCCESS == SolroLin.TUCAM_Prop_SetValue(m_opCam.hIdxTUCam, (int)TUCAM_IDPROP.TUIDP_CHNLGAIN, (double)(1.0f * tbBlue.Value), (int)TUCAM_OPTIONG_EXTREN.TUOPTG_WBGAIN_BLUE))
+                if (TUCAMRET.TUCAMRET_SUCCESS == SolroLin.TUCAM_Prop_SetValue(m_opCam.hIdxTUCam, (int)TUCAM_IDPROP.TUIDP_CHNLGAIN, tbBlue.Value, (int)TUCAM_OPTIONG_EXTREN.TUOPTG_WBGAIN_BLUE))
                 {
                     tbvBlue.Text = string.Format("{0:F1}", (tbBlue.Value) / 2.0f);
                 }
@@ -1186,7 +1183,7 @@ namespace SOLROLIN
 
             if (IntPtr.Zero != m_opCam.hIdxTUCam)
             {
-                if (TUCAMRET.TUCAMRET_SUCCESS == SolroLin.TUCAM_Prop_SetValue(m_opCam.hIdxTUCam, (int)TUCAM_IDPROP.TUIDP_SATURATION, (double)(1.0f * tbSaturation.Value), 0))
+                if (TUCAMRET.TUCAMRET_SUCCESS == SolroLin.TUCAM_Prop_SetValue(m_opCam.hIdxTUCam, (int)TUCAM_IDPROP.TUIDP_SATURATION, tbSaturation.Value, 0))
                 {
                     tbvSaturation.Text = tbSaturation.Value.ToString();
                 }
@@ -1204,7 +1201,7 @@ namespace SOLROLIN
 
             if (IntPtr.Zero != m_opCam.hIdxTUCam)
             {
-                if (TUCAMRET.TUCAMRET_SUCCESS == SolroLin.TUCAM_Prop_SetValue(m_opCam.hIdxTUCam, (int)TUCAM_IDPROP.TUIDP_HUE, (double)(1.0f * tbHue.Value), 0))
+                if (TUCAMRET.TUCAMRET_SUCCESS == SolroLin.TUCAM_Prop_SetValue(m_opCam.hIdxTUCam, (int)TUCAM_IDPROP.TUIDP_HUE, tbHue.Value, 0))
                 {
                     tbvHue.Text = tbHue.Value.ToString();
                 }
@@ -1222,7 +1219,7 @@ namespace SOLROLIN
 
             if (IntPtr.Zero != m_opCam.hIdxTUCam)
             {
-                if (TUCAMRET.TUCAMRET_SUCCESS == SolroLin.TUCAM_Prop_SetValue(m_opCam.hIdxTUCam, (int)TUCAM_IDPROP.TUIDP_LIGHT, (double)(1.0f * tbLight.Value), 0))
+                if (TUCAMRET.TUCAMRET_SUCCESS == SolroLin.TUCAM_Prop_SetValue(m_opCam.hIdxTUCam, (int)TUCAM_IDPROP.TUIDP_LIGHT, tbLight.Value, 0))
                 {
                     tbvLight.Text = tbLight.Value.ToString();
                 }

@@ -38,30 +38,26 @@ namespace SOLROLIN
                 // the camera left in place.
                 SolroLin.TUCAM_Capa_SetValue(m_opCam.hIdxTUCam, (int)TUCAM_IDCAPA.TUIDC_ATWBALANCE, (int)TUCAM_CAPA.CAPA_FALSE);
 
-                int rt;
                 double value = 0.0;
                 if (TUCAMRET.TUCAMRET_SUCCESS == SolroLin.TUCAM_Prop_GetValue(m_opCam.hIdxTUCam, (int)TUCAM_IDPROP.TUIDP_CHNLGAIN, ref value, (int)TUCAM_OPTIONG_EXTREN.TUOPTG_WBGAIN_RED))
                 {
-                    rt = (int)value;
                     // The text shows half the raw gain and the bar takes the raw whole number,
-                    // e.g. raw 25.0 shows "12.5" with the bar at 25. TrackBar.Value throws if rt
-                    // falls outside the bar's Minimum..Maximum.
+                    // e.g. raw 25.0 shows "12.5" with the bar at 25. TrackBar.Value throws if the
+                    // value falls outside the bar's Minimum..Maximum.
                     tbvRed.Text = String.Format("{0:F1}", value / 2);
-                    tbRed.Value = rt;
+                    tbRed.Value = (int)value;
                 }
 
                 if (TUCAMRET.TUCAMRET_SUCCESS == SolroLin.TUCAM_Prop_GetValue(m_opCam.hIdxTUCam, (int)TUCAM_IDPROP.TUIDP_CHNLGAIN, ref value, (int)TUCAM_OPTIONG_EXTREN.TUOPTG_WBGAIN_GREEN))
                 {
-                    rt = (int)value;
                     tbvGreen.Text = String.Format("{0:F1}", value / 2);
-                    tbGreen.Value = rt;
+                    tbGreen.Value = (int)value;
                 }
 
                 if (TUCAMRET.TUCAMRET_SUCCESS == SolroLin.TUCAM_Prop_GetValue(m_opCam.hIdxTUCam, (int)TUCAM_IDPROP.TUIDP_CHNLGAIN, ref value, (int)TUCAM_OPTIONG_EXTREN.TUOPTG_WBGAIN_BLUE))
                 {
-                    rt = (int)value;
                     tbvBlue.Text = String.Format("{0:F1}", value / 2);
-                    tbBlue.Value = rt;
+                    tbBlue.Value = (int)value;
                 }
 
                 labnRed.Enabled = true;
@@ -87,27 +83,23 @@ namespace SOLROLIN
             // A failed read counts the same as still balancing, so the timer keeps running.
             if ((TUCAMRET.TUCAMRET_SUCCESS == SolroLin.TUCAM_Capa_GetValue(m_opCam.hIdxTUCam, (int)TUCAM_IDCAPA.TUIDC_ATWBALANCE, ref awbMode)) &&  (awbMode == (int)TUCAM_CAPA.CAPA_FALSE))
             {
-                int rt;
                 double value = 0.0;
                 if (TUCAMRET.TUCAMRET_SUCCESS == SolroLin.TUCAM_Prop_GetValue(m_opCam.hIdxTUCam, (int)TUCAM_IDPROP.TUIDP_CHNLGAIN, ref value, (int)TUCAM_OPTIONG_EXTREN.TUOPTG_WBGAIN_RED))
                 {
-                    rt = (int)value;
                     tbvRed.Text = String.Format("{0:F1}", value / 2);
-                    tbRed.Value = rt;
+                    tbRed.Value = (int)value;
                 }
 
                 if (TUCAMRET.TUCAMRET_SUCCESS == SolroLin.TUCAM_Prop_GetValue(m_opCam.hIdxTUCam, (int)TUCAM_IDPROP.TUIDP_CHNLGAIN, ref value, (int)TUCAM_OPTIONG_EXTREN.TUOPTG_WBGAIN_GREEN))
                 {
-                    rt = (int)value;
                     tbvGreen.Text = String.Format("{0:F1}", value / 2);
-                    tbGreen.Value = rt;
+                    tbGreen.Value = (int)value;
                 }
 
                 if (TUCAMRET.TUCAMRET_SUCCESS == SolroLin.TUCAM_Prop_GetValue(m_opCam.hIdxTUCam, (int)TUCAM_IDPROP.TUIDP_CHNLGAIN, ref value, (int)TUCAM_OPTIONG_EXTREN.TUOPTG_WBGAIN_BLUE))
                 {
-                    rt = (int)value;
                     tbvBlue.Text = String.Format("{0:F1}", value / 2);
-                    tbBlue.Value = rt;
+                    tbBlue.Value = (int)value;
                 }
 
                 labnRed.Enabled = true;
@@ -373,8 +365,8 @@ namespace SOLROLIN
             this.radioButtonFalling.CheckedChanged -= new System.EventHandler(this.radioButtonFalling_CheckedChanged);
 
             // Any edge value other than rising is shown as falling.
-            this.radioButtonRising.Checked = this.m_nEdge == (int)TUCAM_TRGOUT_EDGE.TUTRE_RISING ? true : false;
-            this.radioButtonFalling.Checked = this.m_nEdge != (int)TUCAM_TRGOUT_EDGE.TUTRE_RISING ? true : false;
+            this.radioButtonRising.Checked = this.m_nEdge == (int)TUCAM_TRGOUT_EDGE.TUTRE_RISING;
+            this.radioButtonFalling.Checked = this.m_nEdge != (int)TUCAM_TRGOUT_EDGE.TUTRE_RISING;
 
             // A kind outside these five leaves the kind buttons as they were.
             switch (m_nKind)
@@ -432,9 +424,9 @@ namespace SOLROLIN
         /// </summary>
         void updateDelayTime(int delayTime)
         {
-            m_nDelaySec = (int)((delayTime % (1000 * 1000 * 60)) / (1000 * 1000));
-            m_nDelayMs = (int)((delayTime % (1000 * 1000)) / (1000));
-            m_nDelayUs = (int)((delayTime % (1000))); 
+            m_nDelaySec = (delayTime % (1000 * 1000 * 60)) / (1000 * 1000);
+            m_nDelayMs = (delayTime % (1000 * 1000)) / 1000;
+            m_nDelayUs = delayTime % 1000; 
 
             // These writes raise ValueChanged, which calls updateOutPutTgr while the handlers are
             // attached.
@@ -449,9 +441,9 @@ namespace SOLROLIN
         /// </summary>
         void updateWidth(int width)
         {
-            m_nWidthSec = (int)((width % (1000 * 1000 * 60)) / (1000 * 1000));
-            m_nWidthMs = (int)((width % (1000 * 1000)) / (1000));
-            m_nWidthUs = (int)((width % (1000)));
+            m_nWidthSec = (width % (1000 * 1000 * 60)) / (1000 * 1000);
+            m_nWidthMs = (width % (1000 * 1000)) / 1000;
+            m_nWidthUs = width % 1000;
 
             numericUpDownWidthSec.Value = m_nWidthSec;
             numericUpDownWidthMs.Value = m_nWidthMs;
@@ -556,43 +548,37 @@ namespace SOLROLIN
 
         private void numericUpDownDelaySec_ValueChanged(object sender, EventArgs e)
         {
-            int delaySec = (int)numericUpDownDelaySec.Value;
-            m_nDelaySec = delaySec;
+            m_nDelaySec = (int)numericUpDownDelaySec.Value;
             updateOutPutTgr();
         }
 
         private void numericUpDownDelayMs_ValueChanged(object sender, EventArgs e)
         {
-            int delayMs = (int)numericUpDownDelayMs.Value;
-            m_nDelayMs = delayMs;
+            m_nDelayMs = (int)numericUpDownDelayMs.Value;
             updateOutPutTgr();
         }
 
         private void numericUpDownDelayUs_ValueChanged(object sender, EventArgs e)
         {
-            int delayUs = (int)numericUpDownDelayUs.Value;
-            m_nDelayUs = delayUs;
+            m_nDelayUs = (int)numericUpDownDelayUs.Value;
             updateOutPutTgr();
         }
 
         private void numericUpDownWidthSec_ValueChanged(object sender, EventArgs e)
         {
-            int widthSec = (int)numericUpDownWidthSec.Value;
-            m_nWidthSec = widthSec;
+            m_nWidthSec = (int)numericUpDownWidthSec.Value;
             updateOutPutTgr();
         }
 
         private void numericUpDownWidthMs_ValueChanged(object sender, EventArgs e)
         {
-            int widthms = (int)numericUpDownWidthMs.Value;
-            m_nWidthMs = widthms;
+            m_nWidthMs = (int)numericUpDownWidthMs.Value;
             updateOutPutTgr();
         }
 
         private void numericUpDownWidthUs_ValueChanged(object sender, EventArgs e)
         {
-            int widthUs = (int)numericUpDownWidthUs.Value;
-            m_nWidthUs = widthUs;
+            m_nWidthUs = (int)numericUpDownWidthUs.Value;
             updateOutPutTgr();
         }
 

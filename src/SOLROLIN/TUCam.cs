@@ -342,7 +342,7 @@ namespace SOLROLIN
                 SolroLin.TUCAM_Draw_Init(m_opCam.hIdxTUCam, m_itDraw);
             }
             // The first camera becomes the active one below, so its handle is the one checked.
-            if (0 == (int)m_opCamList[0].hIdxTUCam)
+            if (IntPtr.Zero == m_opCamList[0].hIdxTUCam)
             {
                 System.Windows.Forms.MessageBox.Show("Open Camera Faild!");
                 return;
@@ -398,7 +398,7 @@ namespace SOLROLIN
         private void InitInformation(TUCAM_OPEN openCam)
         {
             // Nothing is filled in when there is no open camera handle.
-            if (0 != (int)m_opCam.hIdxTUCam)
+            if (IntPtr.Zero != m_opCam.hIdxTUCam)
             {
                 valueinfo.nID = (int)TUCAM_IDINFO.TUIDI_CAMERA_MODEL;
                 if (SolroLin.TUCAM_Dev_GetInfo(openCam.hIdxTUCam, ref valueinfo) == TUCAMRET.TUCAMRET_SUCCESS)
@@ -472,10 +472,9 @@ namespace SOLROLIN
                     }
                     else
                     {
-                        String sn = valueinfo.nValue.ToString();
                         // A numeric firmware value is shown in hexadecimal, so 4096 appears as
                         // "1000".
-                        FSNLabel.Text = System.Convert.ToString(int.Parse(sn), 16);
+                        FSNLabel.Text = Convert.ToString(valueinfo.nValue, 16);
                     }
                 }
 
@@ -513,7 +512,7 @@ namespace SOLROLIN
         //Initialize Control
         private void InitCameraControl(TUCAM_OPEN openCam)
         {
-            if (0 != (int)openCam.hIdxTUCam)
+            if (IntPtr.Zero != openCam.hIdxTUCam)
             {
                 // valText is reused for every text lookup below, and each lookup overwrites pText.
                 valText.nTextSize = 64;
