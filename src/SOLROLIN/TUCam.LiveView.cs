@@ -219,17 +219,17 @@ namespace SOLROLIN
                             SWTcheck.Checked = false;
                             break;
                     }
-                    bool res = false;
+                    bool bWidthExp = false;
                     // Exposure modes other than 0 and 1 fall back to Timed.
                     if ((int)TUCAM_TRIGGER_EXPOSURE.TUCCE_TIMED == m_nTriExp)
                     {
-                        res = false;
+                        bWidthExp = false;
                     }
                     else if ((int)TUCAM_TRIGGER_EXPOSURE.TUCCE_WIDTH == m_nTriExp)
                     {
-                        res = true;
+                        bWidthExp = true;
                     }
-                    if (!res)
+                    if (!bWidthExp)
                     {
                         Timedradio.Checked = true;
                         Widthradio.Checked = false;
@@ -240,18 +240,18 @@ namespace SOLROLIN
                         Widthradio.Checked = true;
                     }
 
-                    bool res2 = false;
+                    bool bRising = false;
                     // Edge modes other than 0 and 1 fall back to Falling.
                     if ((int)TUCAM_TRIGGER_EDGE.TUCAM_EDGE_FALLING == m_nTriEdge)
                     {
-                        res2 = false;
+                        bRising = false;
                     }
                     else if ((int)TUCAM_TRIGGER_EDGE.TUCAM_EDGE_RISING == m_nTriEdge)
                     {
-                        res2 = true;
+                        bRising = true;
                     }
 
-                    if (res2)
+                    if (bRising)
                     {
                         Risingradio.Checked = true;
                         Fallingradio.Checked = false;
@@ -601,7 +601,7 @@ namespace SOLROLIN
         /// This returns null when the buffer is shorter than the structure. Only the first
         /// Marshal.SizeOf(type) bytes are used.
         /// </summary>
-        public static object BytesToStuct(byte[] bytes, Type type)
+        public static object BytesToStruct(byte[] bytes, Type type)
         {
             //get length of type
             int size = Marshal.SizeOf(type);
@@ -706,16 +706,16 @@ namespace SOLROLIN
                             break;
                     }
 
-                    bool res = false;
+                    bool bWidthExp = false;
                     if ((int)TUCAM_TRIGGER_EXPOSURE.TUCCE_TIMED == m_nTriExp)
                     {
-                        res = false;
+                        bWidthExp = false;
                     }
                     else if ((int)TUCAM_TRIGGER_EXPOSURE.TUCCE_WIDTH == m_nTriExp)
                     {
-                        res = true;
+                        bWidthExp = true;
                     }
-                    if (!res)
+                    if (!bWidthExp)
                     {
                         Timedradio.Checked = true;
                         Widthradio.Checked = false;
@@ -730,17 +730,17 @@ namespace SOLROLIN
                         DelaystextBox.Enabled = false;
                     }
 
-                    bool res2 = false;
+                    bool bRising = false;
 
                     if ((int)TUCAM_TRIGGER_EDGE.TUCAM_EDGE_FALLING == m_nTriEdge)
                     {
-                        res2 = false;
+                        bRising = false;
                     }
                     else if ((int)TUCAM_TRIGGER_EDGE.TUCAM_EDGE_RISING == m_nTriEdge)
                     {
-                        res2 = true;
+                        bRising = true;
                     }
-                    if (res2)
+                    if (bRising)
                     {
                         Risingradio.Checked = true;
                         Fallingradio.Checked = false;

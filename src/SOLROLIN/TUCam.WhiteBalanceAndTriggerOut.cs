@@ -145,7 +145,7 @@ namespace SOLROLIN
         }
         #endregion <<< AWB ATTR >>>
 
-		#region OuputTrigger
+		#region OutputTrigger
         /// <summary>
         /// Sets defaults for all three ports, fills the port list and selects port 1. The selection
         /// sends port 1's settings to the camera.
@@ -174,7 +174,7 @@ namespace SOLROLIN
             EnableOutputTriggerControl(true);
 
             // Number of trigger-output ports listed in comboBoxPort.
-            int iotflag = 3;
+            int nPortCount = 3;
 
             // If the camera's trigger-out settings can't be read, the controls are disabled, but
             // the list is still filled and port 1 still selected.
@@ -189,7 +189,7 @@ namespace SOLROLIN
 
             // Items go in enum order because comboBoxPort_SelectedIndexChanged uses the list index
             // directly as the port value.
-            for (i = 0; i < iotflag; i++)
+            for (i = 0; i < nPortCount; i++)
             {
                 switch (i)
                 {
@@ -276,12 +276,12 @@ namespace SOLROLIN
 
         private void comboBoxPort_SelectedIndexChanged(object sender, EventArgs e)
         {
-             int itemidex = comboBoxPort.SelectedIndex;
+             int itemIndex = comboBoxPort.SelectedIndex;
              // The index is stored as the port value. This holds only while the list order matches
              // TUCAM_TRGOUT_PORT.
-             m_nTgrPort = itemidex;
+             m_nTgrPort = itemIndex;
 
-             switch (itemidex)
+             switch (itemIndex)
              {
                  case (int)TUCAM_TRGOUT_PORT.TUTRO_PORT_1:
                      m_nKind = tgrOutput.TgrPort1.nTgrOutMode;
@@ -735,7 +735,7 @@ namespace SOLROLIN
             }
         }
 
-        #endregion <<< OuputTrigger >>>
+        #endregion <<< OutputTrigger >>>
 		#region "releaser"
         protected override void Dispose( bool disposing )
         {

@@ -351,18 +351,18 @@ namespace SOLROLIN
             m_nCamIndex = 0;
             // After every camera is opened, the first one becomes the active one.
             m_opCam = m_opCamList[m_nCamIndex];
-            double db_wb = 0;
-            double ta_wb = 0;
+            double dbExpTm = 0;
+            double dbGain = 0;
             //Read the current gain and exposure time
-            SolroLin.TUCAM_Prop_GetValue(m_opCam.hIdxTUCam, (int)TUCAM_IDPROP.TUIDP_GLOBALGAIN, ref ta_wb, 0);
-            SolroLin.TUCAM_Prop_GetValue(m_opCam.hIdxTUCam, (int)TUCAM_IDPROP.TUIDP_EXPOSURETM, ref db_wb, 0);
+            SolroLin.TUCAM_Prop_GetValue(m_opCam.hIdxTUCam, (int)TUCAM_IDPROP.TUIDP_GLOBALGAIN, ref dbGain, 0);
+            SolroLin.TUCAM_Prop_GetValue(m_opCam.hIdxTUCam, (int)TUCAM_IDPROP.TUIDP_EXPOSURETM, ref dbExpTm, 0);
             //Disable auto exposure
             SolroLin.TUCAM_Capa_SetValue(m_opCam.hIdxTUCam, (int)TUCAM_IDCAPA.TUIDC_ATEXPOSURE, (int)TUCAM_CAPA.CAPA_FALSE);
             //Disable auto white balance
             SolroLin.TUCAM_Capa_SetValue(m_opCam.hIdxTUCam, (int)TUCAM_IDCAPA.TUIDC_ATWBALANCE, (int)TUCAM_CAPA.CAPA_FALSE);
             //Write the exposure time and gain back
-            SolroLin.TUCAM_Prop_SetValue(m_opCam.hIdxTUCam, (int)TUCAM_IDPROP.TUIDP_EXPOSURETM, db_wb, 0);
-            SolroLin.TUCAM_Prop_SetValue(m_opCam.hIdxTUCam, (int)TUCAM_IDPROP.TUIDP_GLOBALGAIN, ta_wb, 0);
+            SolroLin.TUCAM_Prop_SetValue(m_opCam.hIdxTUCam, (int)TUCAM_IDPROP.TUIDP_EXPOSURETM, dbExpTm, 0);
+            SolroLin.TUCAM_Prop_SetValue(m_opCam.hIdxTUCam, (int)TUCAM_IDPROP.TUIDP_GLOBALGAIN, dbGain, 0);
 
             //InitDrawingResource
             InitDrawingResource();
@@ -546,9 +546,9 @@ namespace SOLROLIN
                 if (SolroLin.TUCAM_Prop_GetAttr(openCam.hIdxTUCam, ref attrProp) == TUCAMRET.TUCAMRET_SUCCESS)
                 {
 
-                    double con = 0;
-                    SolroLin.TUCAM_Prop_GetValue(openCam.hIdxTUCam, (int)TUCAM_IDPROP.TUIDP_GLOBALGAIN, ref con, 0);
-                    SolroLin.OutputDebugString("GainRange=" + con.ToString());
+                    double dbGain = 0;
+                    SolroLin.TUCAM_Prop_GetValue(openCam.hIdxTUCam, (int)TUCAM_IDPROP.TUIDP_GLOBALGAIN, ref dbGain, 0);
+                    SolroLin.OutputDebugString("GainRange=" + dbGain.ToString());
                     m_nMaxGain = (int)attrProp.dbValMax;
                     // This flag is cleared only when the gain range was actually read.
                     m_bGainRange = false;
